@@ -191,6 +191,12 @@ namespace PurchaseOrderCreater
         [Name("サイズ分")]
         [Description("サイズ分")]
         public bool Selected { get; set; }
+        [Name("長さ")]
+        [Description("長さ")]
+        public string Length { get; set; }
+        [Name("まとめ")]
+        [Description("まとめ")]
+        public bool Merge { get; set; }
 
         public CsvPageParts()
         {
@@ -203,6 +209,12 @@ namespace PurchaseOrderCreater
         [Name("材種")]
         [Description("材種")]
         public string MateralType { get; set; }
+        [Name("材質")]
+        [Description("材質")]
+        public string Material { get; set; }
+        [Name("部位名")]
+        [Description("部位名")]
+        public string PartsName { get; set; }
         public CsvPageMateralType()
         {
 

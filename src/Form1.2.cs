@@ -40,13 +40,13 @@ namespace PurchaseOrderCreater
             }
             if (listMasterObj.Count > 0)
             {
-                if (File.Exists("./Masterfile/注文済一覧表.csv"))
+                if (File.Exists("./MasterFile/注文済一覧表.csv"))
                 {
                     var sTime = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string sFileName1 = "./Masterfile/注文済一覧表(" + sTime + ").csv";
-                    File.Copy("./Masterfile/注文済一覧表.csv", sFileName1);
+                    string sFileName1 = "./MasterFile/注文済一覧表(" + sTime + ").csv";
+                    File.Copy("./MasterFile/注文済一覧表.csv", sFileName1);
                 }
-                using (var writer = new CsvWriter(new StreamWriter("./Masterfile/注文済一覧表.csv", false, Encoding.GetEncoding("SHIFT_JIS")), new CultureInfo("ja-JP", false), false))
+                using (var writer = new CsvWriter(new StreamWriter("./MasterFile/注文済一覧表.csv", false, Encoding.GetEncoding("SHIFT_JIS")), new CultureInfo("ja-JP", false), false))
                 {
                     writer.WriteRecords(listMasterObj);
                 }
@@ -156,7 +156,7 @@ namespace PurchaseOrderCreater
             config.PageNo = textBoxPageNo.Text;
             config.Group = textBoxGroup.Text;
 
-            config.Save("./setting/Default.xml");
+            config.Save("./setting/default.xml");
 
             File.WriteAllLines("./setting/ページ番号.txt", comboBoxPagePrefix.Items.Cast<string>().ToArray());
             File.WriteAllLines("./setting/略称.txt", comboBoxShortName.Items.Cast<string>().ToArray());
@@ -451,17 +451,17 @@ namespace PurchaseOrderCreater
 
         private void buttonSaveMatrial_Click(object sender, EventArgs e)
         {
-            SaveDataGridToCsv(dataGridViewMatrial, "./Setting/材質.csv");
+            SaveDataGridToCsv(dataGridViewMatrial, "./setting/材質.csv");
         }
 
         private void buttonSaveSteel_Click(object sender, EventArgs e)
         {
-            SaveDataGridToCsv(dataGridViewSteel, "./Setting/鋼材.csv", true);
+            SaveDataGridToCsv(dataGridViewSteel, "./setting/鋼材.csv", true);
         }
 
         private void buttonSaveParts_Click(object sender, EventArgs e)
         {
-            SaveDataGridToCsv(dataGridViewParts, "./Setting/部品.csv", true);
+            SaveDataGridToCsv(dataGridViewParts, "./setting/部品.csv", true);
         }
 
         private void SaveDataGridToCsv(DataGridView dtv, string sFileName, bool ExcludeLastColumn = false)

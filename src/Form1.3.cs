@@ -36,9 +36,9 @@ namespace PurchaseOrderCreater
             config.MissingFieldFound = null;
             config.HeaderValidated = null;
             using (var reader = new StreamReader(sCadFileName, Encoding.GetEncoding("SHIFT_JIS")))
-            using (var csv = new CsvReader(reader, config))
+            using (var csvReader = new CsvReader(reader, config))
             {
-                records = csv.GetRecords<CsvEntity>().ToList();
+                records = csvReader.GetRecords<CsvEntity>().ToList();
                 List<CsvEntity> backupCsv = new List<CsvEntity>();
                 foreach (var csvObj in records)
                 {

@@ -330,7 +330,7 @@ namespace PurchaseOrderCreater
 
 
                             // 図面をちゃんと把握してる？
-                            var partCsv = listCsvParts.Where(c => c.MarkName == item.MarkName && c.PartName == item.PartName).FirstOrDefault();
+                            var partCsv = listCsvParts.Where(c => c.Mark == item.dataName && c.PartsName == item.PartName).FirstOrDefault();
                             if (partCsv != null && File.Exists(partCsv.Pdf))
                             {
                                 {
@@ -404,7 +404,7 @@ namespace PurchaseOrderCreater
                                 mapRow2Base.Add(A + CONST_ROW_OFFSET, baselist);
                                 foreach (var baseobj in baselist)
                                 {
-                                    var mobj = listMasterObj.Where(row => row.PageNo == null && row.MarkNo == baseobj.No).FirstOrDefault();
+                                    var mobj = listMasterObj.Where(row => row.PageNo == null && row.No == baseobj.No).FirstOrDefault();
                                     if (mobj != null)
                                     {
                                         mobj.PageNo = comboBoxPagePrefix.Text + pageno;

@@ -43,7 +43,6 @@ namespace PurchaseOrderCreater
         /// </summary>
         private void SaveResultFile_SiglePage()
         {
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             FileInfo templatePath = new FileInfo("./template/template.xlsx");
             var excelPackage = new ExcelPackage(templatePath);
             ExcelWorksheet tempWorksheet = excelPackage.Workbook.Worksheets.First();
@@ -51,7 +50,6 @@ namespace PurchaseOrderCreater
 
             FileInfo newFile = new FileInfo("temp.xlsx");
 
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             string strFile = "";
             string pathName = Path.Combine(Environment.CurrentDirectory,"Output");
             if (!Directory.Exists(pathName))
@@ -99,14 +97,12 @@ namespace PurchaseOrderCreater
         /// <param name="fullpath"></param>
         private void SaveResultFile(string fullpath)
         {
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             FileInfo templatePath = new FileInfo("./template/template.xlsx");
             ExcelWorksheet tempWorksheet = new ExcelPackage(templatePath).Workbook.Worksheets.First();
 
 
             FileInfo newFile = new FileInfo("temp.xlsx");
 
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             using (ExcelPackage xlPackage = new ExcelPackage(newFile, templatePath))
             {
                 ExcelWorksheet targetWorksheet = xlPackage.Workbook.Worksheets.First();
@@ -294,9 +290,9 @@ namespace PurchaseOrderCreater
             for (int iRow = 11; iRow <= 30; iRow++)
             {
                 int PageTopRow = (Page - 1) * ROW_IN_ONEPAGE;
-                if(mapRow2Base.ContainsKey(PageTopRow + TempRowpage + iRow) )
+                if(mapRow2Base.ContainsKey(PageTopRow + iRow) )
                 {
-                    var mRowInBase = mapRow2Base[PageTopRow + TempRowpage + iRow];
+                    var mRowInBase = mapRow2Base[PageTopRow + iRow];
                     retRows.AddRange(mRowInBase);
                     foreach(var baseobj in mRowInBase)
                     {
@@ -645,13 +641,13 @@ namespace PurchaseOrderCreater
             string strRange = "A" + (totalpage * ROW_IN_ONEPAGE + 1).ToString() + ":L" + ((totalpage + 1) * ROW_IN_ONEPAGE).ToString();
             grid.SetPartialGrid(strRange, this.contentOfTemplae);
 
-            grid.SetRangeDataFormat(totalpage * ROW_IN_ONEPAGE + 11, 8, totalpage * ROW_IN_ONEPAGE + 25, 9, DataFormat.CellDataFormatFlag.Number, new unvell.ReoGrid.DataFormat.NumberDataFormatter.NumberFormatArgs()
+            grid.SetRangeDataFormat(totalpage * ROW_IN_ONEPAGE + 11, 8, totalpage * ROW_IN_ONEPAGE + 25, 9, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, new unvell.ReoGrid.DataFormat.NumberDataFormatter.NumberFormatArgs()
             {
                 UseSeparator = false,
                 DecimalPlaces = 1,
             });
 
-            grid.SetRangeDataFormat(totalpage * ROW_IN_ONEPAGE + 39, 9, totalpage * ROW_IN_ONEPAGE + 39, 9, DataFormat.CellDataFormatFlag.Number, new unvell.ReoGrid.DataFormat.NumberDataFormatter.NumberFormatArgs()
+            grid.SetRangeDataFormat(totalpage * ROW_IN_ONEPAGE + 39, 9, totalpage * ROW_IN_ONEPAGE + 39, 9, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, new unvell.ReoGrid.DataFormat.NumberDataFormatter.NumberFormatArgs()
             {
                 UseSeparator = false,
                 DecimalPlaces = 2,
@@ -695,8 +691,8 @@ namespace PurchaseOrderCreater
 
         private void buttonSave_Click(object sender, EventArgs e)
         {
-            this.SaveDataGridToCsv(this.dataGridViewPartsName, "./Setting/同ページ(部位名).csv", false);
-            this.SaveDataGridToCsv(this.dataGridViewMateralType, "./Setting/同ページ(材種).csv", false);
+            this.SaveDataGridToCsv(this.dataGridViewPartsName, "./setting/同ページ(部位名).csv", false);
+            this.SaveDataGridToCsv(this.dataGridViewMateralType, "./setting/同ページ(材種).csv", false);
         }
 
         public void ReadMasterCvsFile()
@@ -707,9 +703,9 @@ namespace PurchaseOrderCreater
             config.MissingFieldFound = null;
             config.HeaderValidated = null;
 
-            if(System.IO.File.Exists("./Masterfile/注文済一覧表.csv"))
+            if(System.IO.File.Exists("./MasterFile/注文済一覧表.csv"))
             {
-                using (var sr = new StreamReader("./Masterfile/注文済一覧表.csv", enc))
+                using (var sr = new StreamReader("./MasterFile/注文済一覧表.csv", enc))
                 using (var csvReader = new CsvReader(sr, config))
                 {
                     listMasterObj = csvReader.GetRecords<MasterObj>().ToList();

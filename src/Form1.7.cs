@@ -169,7 +169,7 @@ namespace PurchaseOrderCreater
                 lines.Add(item);
             }
 
-            File.WriteAllLines("./Setting/ページ順番.txt", lines);
+            File.WriteAllLines("./setting/ページ順番.txt", lines);
 
         }
 

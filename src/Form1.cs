@@ -180,9 +180,9 @@ namespace PurchaseOrderCreater
                 , HeaderValidated = null
             };
 
-            if (System.IO.File.Exists("./Setting/材質.csv"))
+            if (System.IO.File.Exists("./setting/材質.csv"))
             {
-                using (var reader = new StreamReader("./Setting/材質.csv", Encoding.GetEncoding("SHIFT_JIS")))
+                using (var reader = new StreamReader("./setting/材質.csv", Encoding.GetEncoding("SHIFT_JIS")))
                 using (var csv = new CsvReader(reader, config))
                 {
                     var records = csv.GetRecords<CsvMateral>().ToList();
@@ -195,9 +195,9 @@ namespace PurchaseOrderCreater
                 cbc.DataSource = listCsvMateral;
                 cbc.DataPropertyName = "materal";
             }
-            if (System.IO.File.Exists("./Setting/鋼材.csv"))
+            if (System.IO.File.Exists("./setting/鋼材.csv"))
             {
-                using (var reader = new StreamReader("./Setting/鋼材.csv", Encoding.GetEncoding("SHIFT_JIS")))
+                using (var reader = new StreamReader("./setting/鋼材.csv", Encoding.GetEncoding("SHIFT_JIS")))
                 using (var csv = new CsvReader(reader, config))
                 {
                     var records = csv.GetRecords<CsvSteel>().ToList();
@@ -205,9 +205,9 @@ namespace PurchaseOrderCreater
                 }
             }
             dataGridViewSteel.DataSource = listCsvSteel;
-            if (System.IO.File.Exists("./Setting/部品.csv"))
+            if (System.IO.File.Exists("./setting/部品.csv"))
             {
-                using (var reader = new StreamReader("./Setting/部品.csv", Encoding.GetEncoding("SHIFT_JIS")))
+                using (var reader = new StreamReader("./setting/部品.csv", Encoding.GetEncoding("SHIFT_JIS")))
                 using (var csv = new CsvReader(reader, config))
                 {
                     var records = csv.GetRecords<CsvParts>().ToList();
@@ -216,9 +216,9 @@ namespace PurchaseOrderCreater
             }
             dataGridViewParts.DataSource = listCsvParts;
 
-            if (System.IO.File.Exists("./Setting/同ページ(部位名).csv"))
+            if (System.IO.File.Exists("./setting/同ページ(部位名).csv"))
             {
-                using (var reader = new StreamReader("./Setting/同ページ(部位名).csv", Encoding.GetEncoding("SHIFT_JIS")))
+                using (var reader = new StreamReader("./setting/同ページ(部位名).csv", Encoding.GetEncoding("SHIFT_JIS")))
                 using (var csv = new CsvReader(reader, config))
                 {
                     var records = csv.GetRecords<CsvPageParts>().ToList();
@@ -227,9 +227,9 @@ namespace PurchaseOrderCreater
             }
             dataGridViewPartsName.DataSource = listCsvPageParts;
 
-            if (System.IO.File.Exists("./Setting/同ページ(材種).csv"))
+            if (System.IO.File.Exists("./setting/同ページ(材種).csv"))
             {
-                using (var reader = new StreamReader("./Setting/同ページ(材種).csv", Encoding.GetEncoding("SHIFT_JIS")))
+                using (var reader = new StreamReader("./setting/同ページ(材種).csv", Encoding.GetEncoding("SHIFT_JIS")))
                 using (var csv = new CsvReader(reader, config))
                 {
                     var records = csv.GetRecords<CsvPageMateralType>().ToList();
@@ -238,9 +238,9 @@ namespace PurchaseOrderCreater
             }
             dataGridViewMateralType.DataSource = listCsvPageMateralType;
 
-            if (System.IO.File.Exists("./Setting/ページ順番.txt"))
+            if (System.IO.File.Exists("./setting/ページ順番.txt"))
             {
-                var aryPageOrder = File.ReadAllLines("./Setting/ページ順番.txt");
+                var aryPageOrder = File.ReadAllLines("./setting/ページ順番.txt");
                 listBoxPartNameOfPageOrder.Items.AddRange(aryPageOrder);
             }
 
@@ -407,7 +407,7 @@ namespace PurchaseOrderCreater
             {
                 if (listcell.SelectedItem != null && !string.IsNullOrEmpty(listcell.SelectedItem.ToString()))
                 {
-                    var selectPart = this.listCsvParts.FirstOrDefault(c => c.Mark == (listcell.SelectedItem.ToString()));
+                    var selectPart = this.listCsvParts.FirstOrDefault(c => c.Mark == (listcell.SelectKey.ToString()));
                     if (selectPart != null)
                     {
                         sheet[listcell.Cell.Row, 1] = selectPart.materal;

@@ -241,7 +241,7 @@ namespace PurchaseOrderCreater
                                 CsvPageMateralType sameMatela = listCsvPageMateralType.ElementAt(index);
                                 if (sameSetting != null && sameMatela != null)
                                 {
-                                    var insert = list2.Where(c => c.PartName == sameSetting.PartsName && c.materalType == "PL" && c.Group == item.Group).ToList();
+                                    var insert = list2.Where(c => c.PartName == sameSetting.PartsName && c.materalType == "PL" && c.Group == item.Group && c.SamePageFlag == false).ToList();
                                     foreach (var i in insert)
                                     {
                                         i.SamePageFlag = true;
@@ -271,7 +271,7 @@ namespace PurchaseOrderCreater
                             }
                             grouptarget.Clear();
                         }
-                        else
+                        if (item.SamePageFlag == false)
                         {
 
                             #region ページにおさまる高さかどうかで差を入れる。

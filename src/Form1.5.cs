@@ -211,7 +211,7 @@ namespace PurchaseOrderCreater
                         if (tmpsamepageItem != null && tmpSpageMaterialType != null)
                         {
                             var ListSameCvs = tmpList.Where(c => c.PartName == tmpsamepageItem.PartsName && c.Length == tmpsamepageItem.Length &&
-                                   c.materal == tmpSpageMaterialType.Material && c.materalType == tmpSpageMaterialType.MateralType).ToList();
+                                   c.materal == tmpSpageMaterialType.Material && c.materalType == tmpSpageMaterialType.MateralType && c.SamePageFlag == false).ToList();
                             foreach (var tmpSamePageCsvItem in ListSameCvs)
                             {
                                 tmpSamePageCsvItem.SamePageFlag = true;
@@ -249,7 +249,7 @@ namespace PurchaseOrderCreater
 
                     tmpSamePageObj.Clear();
                 }
-                else
+                if (item.SamePageFlag == false)
                 {
 
                     if (!bFirstItem)

@@ -36,11 +36,13 @@ namespace Ghostscript.NET.Rasterizer
                 {
                     throw new InvalidOperationException("Ghostscript rendered no page " + pageNumber + ". " + message);
                 }
-                // Copy the picture so that it holds neither the file nor a stream.
+                // Copy the picture so that it holds neither the file nor a stream; it keeps the dpi it was rendered at.
                 using (var stream = new MemoryStream(File.ReadAllBytes(pngPath)))
                 using (var loaded = Image.FromStream(stream))
                 {
-                    return new Bitmap(loaded);
+                    var page = new Bitmap(loaded);
+                    page.SetResolution(dpi, dpi);
+                    return page;
                 }
             }
             finally

@@ -168,9 +168,7 @@ namespace unvell.ReoGrid
             {
                 return;
             }
-            int row = Find(tops, y), col = Find(lefts, x);
-            MergedRange m = sheet.FindMerge(row, col);
-            selected = m == null ? new CellPosition(row, col) : new CellPosition(m.Row, m.Col);
+            selected = new CellPosition(Find(tops, y), Find(lefts, x));
             Interaction.MouseButtons button = e.Button == MouseButtons.Left ? Interaction.MouseButtons.Left
                 : e.Button == MouseButtons.Right ? Interaction.MouseButtons.Right
                 : e.Button == MouseButtons.Middle ? Interaction.MouseButtons.Middle : Interaction.MouseButtons.None;

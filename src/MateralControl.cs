@@ -20,13 +20,10 @@ namespace PurchaseOrderCreater
         {
             DataTable dataTbl = new DataTable();
             dataTbl.Columns.Add("材質");
-            if (list != null)
+            foreach (String materal in list)
             {
-                foreach (String materal in list)
-                {
-                    string[] row = { materal };
-                    dataTbl.Rows.Add(row);
-                }
+                string[] row = { materal };
+                dataTbl.Rows.Add(row);
             }
 
             this.dataGridViewMateral.DataSource = dataTbl;
@@ -39,42 +36,13 @@ namespace PurchaseOrderCreater
 
         public String GetSelectedItem()
         {
-            if (this.dataGridViewMateral.SelectedCells.Count == 0 || this.dataGridViewMateral.SelectedCells[0].Value == null)
-            {
-                return "";
-            }
             return this.dataGridViewMateral.SelectedCells[0].Value.ToString();
         }
 
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            ((DataTable)dataGridViewMateral.DataSource).DefaultView.RowFilter = string.Format("材質 like '%{0}%'", EscapeLikeValue(textBox1.Text.Trim()));
+            ((DataTable)dataGridViewMateral.DataSource).DefaultView.RowFilter = string.Format("材質 like '%{0}%'", textBox1.Text.Trim().Replace("'", "''"));
             dataGridViewMateral.Refresh();
-        }
-
-        private static string EscapeLikeValue(string value)
-        {
-            // RowFilter の LIKE では ' を二重にし、* % [ ] は [] で囲む
-            var sb = new System.Text.StringBuilder();
-            foreach (char c in value)
-            {
-                switch (c)
-                {
-                    case '\'':
-                        sb.Append("''");
-                        break;
-                    case '*':
-                    case '%':
-                    case '[':
-                    case ']':
-                        sb.Append('[').Append(c).Append(']');
-                        break;
-                    default:
-                        sb.Append(c);
-                        break;
-                }
-            }
-            return sb.ToString();
         }
 
         protected override void Dispose(bool disposing)

@@ -147,10 +147,10 @@ namespace PurchaseOrderCreater.Tests
                     ui.Write("setting/同ページ(材種).csv", "材種,材質,部位名\nPL,SS400,吊りピース\n");
                     ui.Open();
                     ui.Get<CheckBox>("checkBoxPageOrder").Checked = pageOrder;
-                    ui.Drop("textBoxFile", ui.Cad(Ui.Row("g1"), Ui.Row("t1", "吊りピース", len: 100), Ui.Row("t2", "吊りピース", "12x100", len: 100),
-                        Ui.Row("t3", "吊りピース", "12x100", mat: "SN490", len: 100)));
+                    ui.Drop("textBoxFile", ui.Cad(Ui.Row("g1", mat: "SM400"), Ui.Row("g2", mat: "SM400"), Ui.Row("t1", "吊りピース", len: 100),
+                        Ui.Row("t2", "吊りピース", "12x100", len: 100), Ui.Row("t3", "吊りピース", mat: "SN490", len: 100), Ui.Row("t4", "吊りピース", mat: "SUS304", len: 100)));
                     var pages = Enumerable.Range(1, ui.Pages).Select(p => string.Join(",", ui.Marks(p))).ToList();
-                    Assert.Equal(pageOrder ? new[] { "t1,t2,t3", "g1" } : new[] { "t1,t2", "t3", "g1" }, pages);
+                    Assert.Equal(pageOrder ? new[] { "t1,t2,t3,t4", "g1,g2" } : new[] { "g1,g2", "t1,t2", "t3", "t4" }, pages);
                 }
             }
         }

@@ -12,17 +12,22 @@ namespace PurchaseOrderCreater.Tests
         static readonly string[] CompareBoxes = { "checkBoxPoCategory", "checkBoxPoGroup", "checkboxPoShipto", "checkBoxPoTatekata", "checkBoxPoPaint", "checkBoxPoSizeino",
             "checkBoxPoKoku", "checkBoxPomateral", "checkBoxPoJoint", "checkBoxPoCount", "checkBoxPoLength", "checkBoxPoPartName" };
 
+        static void WriteMasterData(Ui ui)
+        {
+            ui.Write("setting/材質.csv", "材質\nSS400\nSN490B\n");
+            ui.Write("setting/鋼材.csv", "サイズ,単重,PDF\nH-100x100,17.2,\n");
+            ui.Write("setting/部品.csv", "注文マーク,材質,サイズ,長さ,部位名,単重,備考,メモ,PDF\np1,SS400,PL-9x100,250,ガセット,1.7,,,\n");
+            ui.Write("setting/同ページ(部位名).csv", "部位名,サイズ分,長さ,まとめ\n吊りピース,False,100,True\n");
+            ui.Write("setting/同ページ(材種).csv", "材種,材質,部位名\nPL,SS400,吊りピース\n");
+        }
+
         // Job 2: the window makes its folders, shows the template and loads the lists kept in setting/.
         [Fact]
         public void WindowOpensWithTemplateAndLists()
         {
             using (var ui = new Ui())
             {
-                ui.Write("setting/材質.csv", "材質\nSS400\nSN490B\n");
-                ui.Write("setting/鋼材.csv", "サイズ,単重,PDF\nH-100x100,17.2,\n");
-                ui.Write("setting/部品.csv", "注文マーク,材質,サイズ,長さ,部位名,単重,備考,メモ,PDF\np1,SS400,PL-9x100,250,ガセット,1.7,,,\n");
-                ui.Write("setting/同ページ(部位名).csv", "部位名,サイズ分,長さ,まとめ\n吊りピース,False,100,True\n");
-                ui.Write("setting/同ページ(材種).csv", "材種,材質,部位名\nPL,SS400,吊りピース\n");
+                WriteMasterData(ui);
                 File.WriteAllLines(Path.Combine(ui.Dir, "setting", "ページ順番.txt"), new[] { "リブ", "ガセット" });
                 ui.Open();
                 Assert.All(new[] { "Output", "setting", "MasterFile" }, d => Assert.True(Directory.Exists(Path.Combine(ui.Dir, d))));
@@ -43,11 +48,7 @@ namespace PurchaseOrderCreater.Tests
         {
             using (var ui = new Ui())
             {
-                ui.Write("setting/材質.csv", "材質\nSS400\n");
-                ui.Write("setting/鋼材.csv", "サイズ,単重,PDF\nH-100x100,17.2,\n");
-                ui.Write("setting/部品.csv", "注文マーク,材質,サイズ,長さ,部位名,単重,備考,メモ,PDF\np1,SS400,PL-9x100,250,ガセット,1.7,,,\n");
-                ui.Write("setting/同ページ(部位名).csv", "部位名,サイズ分,長さ,まとめ\n吊りピース,False,100,False\n");
-                ui.Write("setting/同ページ(材種).csv", "材種,材質,部位名\nPL,SS400,吊りピース\n");
+                WriteMasterData(ui);
                 ui.Open();
                 var parts = ui.Get<DataGridView>("dataGridViewParts");
                 var steel = ui.Get<DataGridView>("dataGridViewSteel");
@@ -55,7 +56,7 @@ namespace PurchaseOrderCreater.Tests
                 Ui.Raise(parts, "OnCellContentClick", new DataGridViewCellEventArgs(8, 0));
                 Ui.Raise(steel, "OnCellContentClick", new DataGridViewCellEventArgs(2, 0));
                 parts.Rows[0].Cells[6].Value = "孔明";
-                ui.Get<DataGridView>("dataGridViewPartsName").Rows[0].Cells[3].Value = true;
+                ui.Get<DataGridView>("dataGridViewPartsName").Rows[0].Cells[3].Value = false;
                 ui.Get<DataGridView>("dataGridViewMateralType").Rows[0].Cells[1].Value = "SN490B";
                 foreach (var button in new[] { "buttonSaveMatrial", "buttonSaveSteel", "buttonSaveParts", "buttonSave" })
                 {
@@ -64,7 +65,7 @@ namespace PurchaseOrderCreater.Tests
                 Assert.StartsWith("p1,SS400,PL-9x100,250,ガセット,1.7,孔明,,", File.ReadAllLines(Path.Combine(ui.Dir, "setting", "部品.csv"), Ui.Sjis)[1]);
                 ui.Close();
                 ui.Open();
-                Assert.Equal(new object[] { "SS400", ui.FileToPick, ui.FileToPick, "孔明", true, "SN490B" }, new[] { ui.Get<DataGridView>("dataGridViewMatrial").Rows[0].Cells[0],
+                Assert.Equal(new object[] { "SS400", ui.FileToPick, ui.FileToPick, "孔明", false, "SN490B" }, new[] { ui.Get<DataGridView>("dataGridViewMatrial").Rows[0].Cells[0],
                     ui.Get<DataGridView>("dataGridViewParts").Rows[0].Cells[9], ui.Get<DataGridView>("dataGridViewSteel").Rows[0].Cells[3], ui.Get<DataGridView>("dataGridViewParts").Rows[0].Cells[6],
                     ui.Get<DataGridView>("dataGridViewPartsName").Rows[0].Cells[3], ui.Get<DataGridView>("dataGridViewMateralType").Rows[0].Cells[1] }.Select(c => c.Value));
             }

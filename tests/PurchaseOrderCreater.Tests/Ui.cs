@@ -31,6 +31,8 @@ namespace PurchaseOrderCreater.Tests
             Directory.CreateDirectory(Path.Combine(Dir, "template"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "template", "template.xlsx"), Path.Combine(Dir, "template", "template.xlsx"));
             Environment.CurrentDirectory = Dir;
+            // Mono's file dialogs open on the Desktop folder and cannot open a file where it is missing.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetTempPath());
             answerer.Tick += Answer;
             answerer.Start();
         }

@@ -156,6 +156,15 @@ namespace unvell.ReoGrid
             Invalidate();
         }
 
+        // A right-click belongs to the grid (CellMouseDown): its context-menu message does not go on to the parent's menu.
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg != 0x7B) // WM_CONTEXTMENU
+            {
+                base.WndProc(ref m);
+            }
+        }
+
         // Selects the cell under the point, raises CellMouseDown and SelectionRangeChanged, then opens
         // the cell's drop-down on a left click.
         protected override void OnMouseDown(MouseEventArgs e)

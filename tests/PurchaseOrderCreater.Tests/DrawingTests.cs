@@ -46,6 +46,7 @@ namespace PurchaseOrderCreater.Tests
                 ui.Get<TextBox>("textBox2").Text = AppDomain.CurrentDomain.BaseDirectory;
                 ui.FileToPick = ui.Pdf("left.pdf");
                 ui.Press(30, 1, MouseButtons.Right);
+                Assert.False(ui.Get<ContextMenuStrip>("contextMenuStrip3").Visible);
                 ui.Click("SelectPdfMenuItem");
                 ui.FileToPick = ui.Write("right.dxf", "0\nSECTION\n2\nENTITIES\n0\nLINE\n8\n0\n10\n0\n20\n0\n11\n100\n21\n50\n0\nENDSEC\n0\nEOF\n");
                 ui.Press(35, 8, MouseButtons.Right);

@@ -103,12 +103,17 @@ namespace PurchaseOrderCreater.Tests
         public void Drop(string control, params string[] files) =>
             Raise(Get<Control>(control), "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
 
-        // A mouse press on the grid cell at (row, col), at the pixel where the user would press it.
+        // A mouse click on the grid cell at (row, col), at the pixel where the user would press it: the window's
+        // button-down and button-up messages.
         public void Press(int row, int col, MouseButtons button)
         {
             int[] widths = { 160, 120, 100, 70, 110, 110, 70, 110, 70, 110, 110 };
             int y = Enumerable.Range(0, row).Sum(r => Sheet.GetRowHeight(r)) + Sheet.GetRowHeight(row) / 2;
-            Raise(Get<Control>("reoGridControl1"), "OnMouseDown", new MouseEventArgs(button, 1, widths.Take(col).Sum() + 5, y, 0));
+            var grid = Get<Control>("reoGridControl1");
+            bool right = button == MouseButtons.Right;
+            var at = (IntPtr)(y << 16 | widths.Take(col).Sum() + 5);
+            Raise(grid, "WndProc", Message.Create(grid.Handle, right ? 0x204 : 0x201, (IntPtr)(right ? 2 : 1), at)); // WM_xBUTTONDOWN
+            Raise(grid, "WndProc", Message.Create(grid.Handle, right ? 0x205 : 0x202, IntPtr.Zero, at)); // WM_xBUTTONUP
             Application.DoEvents();
         }
 

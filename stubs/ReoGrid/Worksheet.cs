@@ -99,6 +99,8 @@ namespace unvell.ReoGrid
     public class Cell
     {
         internal object RawData;
+        internal string Formula; // in R1C1 form, so that a moved or copied formula reads the cells beside it
+        internal object Value; // the formula's result, kept by Worksheet.Calculate
         private CellBody body;
         internal readonly Worksheet Sheet;
         internal NumberDataFormatter.NumberFormatArgs NumberFormat;
@@ -118,7 +120,7 @@ namespace unvell.ReoGrid
 
         public object Data
         {
-            get { return RawData; }
+            get { return Formula == null ? RawData : Sheet.Calculate(this); }
             set
             {
                 RawData = value;
@@ -149,7 +151,7 @@ namespace unvell.ReoGrid
         // The text shown in the cell; numbers are right-aligned.
         internal string GetDisplayText(out bool isNumber)
         {
-            object data = RawData;
+            object data = Data;
             TypeCode code = Convert.GetTypeCode(data);
             isNumber = code >= TypeCode.SByte && code <= TypeCode.Decimal;
             double number;
@@ -176,6 +178,7 @@ namespace unvell.ReoGrid
         private readonly List<RowData> rows = new List<RowData>();
         private readonly List<int> widths = new List<int>();
         private int defaultRowHeight = 20;
+        private bool calculated;
         internal readonly List<MergedRange> Merges = new List<MergedRange>();
 
         internal Worksheet(int rowCount, int colCount)
@@ -340,7 +343,7 @@ namespace unvell.ReoGrid
             var grid = new PartialGrid { Rows = r[2] - r[0] + 1, Columns = r[3] - r[1] + 1 };
             foreach (Cell c in CellsIn(r[0], r[1], r[2], r[3]))
             {
-                grid.Cells.Add(new Cell(null, c.Row - r[0], c.Column - r[1]) { RawData = c.RawData, NumberFormat = c.NumberFormat });
+                grid.Cells.Add(new Cell(null, c.Row - r[0], c.Column - r[1]) { RawData = c.RawData, Formula = c.Formula, NumberFormat = c.NumberFormat });
             }
             foreach (MergedRange m in Merges.Where(m => m.Row >= r[0] && m.Col >= r[1] && m.LastRow <= r[2] && m.LastCol <= r[3]))
             {
@@ -363,12 +366,14 @@ namespace unvell.ReoGrid
             foreach (Cell c in CellsIn(r[0], r[1], r[0] + rowCount - 1, r[1] + colCount - 1))
             {
                 c.RawData = null;
+                c.Formula = null;
                 c.NumberFormat = null;
             }
             foreach (Cell c in grid.Cells.Where(c => c.Row < rowCount && c.Column < colCount))
             {
                 Cell cell = CreateAndGetCell(r[0] + c.Row, r[1] + c.Column);
                 cell.RawData = c.RawData;
+                cell.Formula = c.Formula;
                 cell.NumberFormat = c.NumberFormat;
             }
             Merges.RemoveAll(m => m.Intersects(r[0], r[1], r[0] + rowCount - 1, r[1] + colCount - 1));
@@ -419,7 +424,42 @@ namespace unvell.ReoGrid
             return sums;
         }
 
-        internal void RaiseChanged() => Changed?.Invoke(this, EventArgs.Empty);
+        internal void RaiseChanged()
+        {
+            calculated = false;
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        // Computes every formula of the sheet with EPPlus, once after each change, and returns the cell's result.
+        // Text that reads as a number counts as that number, and empty text as an empty cell.
+        internal object Calculate(Cell cell)
+        {
+            if (!calculated)
+            {
+                using (var package = new ExcelPackage())
+                {
+                    ExcelWorksheet ws = package.Workbook.Worksheets.Add("calc");
+                    List<Cell> cells = rows.SelectMany(d => d.Cells.Values).ToList();
+                    foreach (Cell c in cells)
+                    {
+                        double number;
+                        string text = c.RawData as string;
+                        if (c.Formula != null)
+                        {
+                            ws.Cells[c.Row + 1, c.Column + 1].FormulaR1C1 = c.Formula;
+                        }
+                        else if (text != "")
+                        {
+                            ws.Cells[c.Row + 1, c.Column + 1].Value = double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number) ? number : c.RawData;
+                        }
+                    }
+                    ws.Calculate();
+                    cells.Where(c => c.Formula != null).ToList().ForEach(c => c.Value = ws.Cells[c.Row + 1, c.Column + 1].Value);
+                }
+                calculated = true;
+            }
+            return cell.Value;
+        }
 
         internal void RaiseMouseDown(CellMouseEventArgs e)
         {
@@ -450,7 +490,7 @@ namespace unvell.ReoGrid
             }
         }
 
-        // Reads the first sheet of an xlsx file: values, row heights, column widths and merged ranges.
+        // Reads the first sheet of an xlsx file: values, formulas, row heights, column widths and merged ranges.
         internal static Worksheet LoadXlsx(string path)
         {
             if (!File.Exists(path))
@@ -476,9 +516,11 @@ namespace unvell.ReoGrid
                 }
                 if (dim != null)
                 {
-                    foreach (ExcelRangeBase c in ws.Cells[dim.Address].Where(c => c.Value != null))
+                    foreach (ExcelRangeBase c in ws.Cells[dim.Address].Where(c => c.Value != null || c.Formula != ""))
                     {
-                        sheet.CreateAndGetCell(c.Start.Row - 1, c.Start.Column - 1).RawData = c.Value;
+                        Cell cell = sheet.CreateAndGetCell(c.Start.Row - 1, c.Start.Column - 1);
+                        cell.RawData = c.Value;
+                        cell.Formula = c.Formula != "" ? c.FormulaR1C1 : null;
                     }
                 }
                 sheet.Merges.AddRange(merges.Select(a => new MergedRange(a[0], a[1], a[2], a[3])));

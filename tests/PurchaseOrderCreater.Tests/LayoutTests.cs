@@ -26,6 +26,7 @@ namespace PurchaseOrderCreater.Tests
                 Assert.Equal(new[] { "SS400", "PL-9x100", "200", "4", "ガセット", "1.5" }, new[] { 1, 2, 4, 6, 7, 8 }.Select(c => ui.Cell(11, c)));
                 Assert.Equal("ABC", ui.Cell(3, 2));
                 Assert.Equal("1", ui.Cell(2, 10));
+                Assert.Equal(new[] { "6", "12" }, new[] { ui.Cell(11, 9), ui.Cell(39, 9) }); // 重量 = 本数 × 単位重量, 合計
                 Assert.IsType<ImageCell>(ui.Sheet.Cells["A27"].Body);
             }
         }

@@ -34,6 +34,7 @@ namespace PurchaseOrderCreater.Tests
                 {
                     var page = book.Workbook.Worksheets[1];
                     Assert.Equal(new object[] { "ABC", "y1", "2", "x1", "x2" }, new[] { "C4", "A12", "K44", "A53", "A54" }.Select(a => page.Cells[a].Value));
+                    Assert.Equal(new[] { "G53*I53", "SUM(J53:J67)" }, new[] { "J53", "J81" }.Select(a => page.Cells[a].Formula));
                     Assert.Equal("cad 元データ", book.Workbook.Worksheets[2].Name);
                     Assert.Equal(4, book.Workbook.Worksheets[2].Dimension.End.Row);
                 }

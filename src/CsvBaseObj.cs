@@ -128,7 +128,7 @@ namespace PurchaseOrderCreater
             }
             this.Tanyimesetsu = objInput.Tanyimesetsu;
             this.UnitWeight = objInput.UnitWeight;
-            this.Weight = this.Weight;
+            this.Weight = objInput.Weight;
             this.PartName = objInput.PartName;
             this.Bun = objInput.Bun;
             this.JIa = objInput.JIa;

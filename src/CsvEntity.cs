@@ -105,8 +105,11 @@ namespace PurchaseOrderCreater
 
         public CsvEntity(CsvEntity obj)
         {
+            JIe = obj.JIe;
+            Kai = obj.Kai;
             Koku = obj.Koku;
             PSymble = obj.PSymble;
+            No = obj.No;
             dataName = obj.dataName;
             materal = obj.materal;
             materalType = obj.materalType;
@@ -116,19 +119,30 @@ namespace PurchaseOrderCreater
             Length = obj.Length;
 
             count = obj.count;
+            Tanyimesetsu = obj.Tanyimesetsu;
+            UnitWeight = obj.UnitWeight;
+            Weight = obj.Weight;
 
             PartName = obj.PartName;
+            Bun = obj.Bun;
+            JIa = obj.JIa;
+            Qie = obj.Qie;
+            BuzaiName = obj.BuzaiName;
             Tataketa = obj.Tataketa;
             shipTo = obj.shipTo;
             Category = obj.Category;
             Group = obj.Group;
             PaintName = obj.PaintName;
             Op = obj.Op;
+            KeyPlan = obj.KeyPlan;
             
             Remarks = obj.Remarks;
 
             flag = obj.flag;
             flag2 = obj.flag2;
+            sizeRef = obj.sizeRef;
+            guidOfMaster = obj.guidOfMaster;
+            baseObj = obj.baseObj;
 
         }
     }

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Data;
 using System.ComponentModel;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace PurchaseOrderCreater
@@ -81,7 +82,7 @@ namespace PurchaseOrderCreater
 
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            ((DataTable)dataGridViewParts.DataSource).DefaultView.RowFilter = String.Format("注文マーク like '%{0}%' or 材質 like '%{0}%' or サイズ like '%{0}%' or 長さ like '%{0}%' or 部位名 like '%{0}%' or 単重 like '%{0}%'", textBox1.Text.Trim().Replace("'", "''"));
+            ((DataTable)dataGridViewParts.DataSource).DefaultView.RowFilter = String.Format("注文マーク like '%{0}%' or 材質 like '%{0}%' or サイズ like '%{0}%' or 長さ like '%{0}%' or 部位名 like '%{0}%' or 単重 like '%{0}%'", Regex.Replace(textBox1.Text.Trim(), @"[\*%\[\]]", "[$0]").Replace("'", "''"));
             dataGridViewParts.Refresh();
         }
 

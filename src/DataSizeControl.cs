@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Data;
 using System.ComponentModel;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace PurchaseOrderCreater
@@ -44,12 +45,12 @@ namespace PurchaseOrderCreater
 
         public String GetSelectedItem()
         {
-            return this.dataGridViewParts.SelectedCells[0].Value.ToString();
+            return this.dataGridViewParts.SelectedCells[0].OwningRow.Cells[0].Value.ToString();
         }
 
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            ((DataTable)dataGridViewParts.DataSource).DefaultView.RowFilter = string.Format("サイズ like '%{0}%'", textBox1.Text.Trim().Replace("'", "''"));
+            ((DataTable)dataGridViewParts.DataSource).DefaultView.RowFilter = string.Format("サイズ like '%{0}%'", Regex.Replace(textBox1.Text.Trim(), @"[\*%\[\]]", "[$0]").Replace("'", "''"));
             dataGridViewParts.Refresh();
         }
 

@@ -424,7 +424,7 @@ namespace PurchaseOrderCreater
             var sheet = this.reoGridControl1.CurrentWorksheet;
             if (this.textBoxPageNo.Text != "")
             {
-                pageNo = Convert.ToInt32(this.textBoxPageNo.Text);
+                pageNo = int.TryParse(this.textBoxPageNo.Text, out int start) ? start : 1;
             }
 
             for (int j = 1; j <= totalpage; j++)
@@ -440,7 +440,7 @@ namespace PurchaseOrderCreater
             var sheet = this.reoGridControl1.CurrentWorksheet;
             if (this.textBoxPageNo.Text != "")
             {
-                pageNo = Convert.ToInt32(this.textBoxPageNo.Text);
+                pageNo = int.TryParse(this.textBoxPageNo.Text, out int start) ? start : 1;
             }
 
             for (int j = 1; j <= totalpage; j++)
@@ -500,7 +500,7 @@ namespace PurchaseOrderCreater
                             {
                                 value = dtv.Rows[i - 1].Cells[j].Value.ToString();
                             }
-                            outputCsv[i] += value + ",";
+                            outputCsv[i] += (value.Contains(",") || value.Contains("\"") ? "\"" + value.Replace("\"", "\"\"") + "\"" : value) + ",";
                         }
                     }
 

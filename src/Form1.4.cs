@@ -40,7 +40,7 @@ namespace PurchaseOrderCreater
             int A = 0, B = 0;
             if (textBoxPageNo.Text != "")
             {
-                pageno = System.Convert.ToInt32(textBoxPageNo.Text);
+                pageno = int.TryParse(textBoxPageNo.Text, out int start) ? start : 1;
             }
 
             List<OutputObj> list = objList;
@@ -270,6 +270,7 @@ namespace PurchaseOrderCreater
                                 }
                             }
                             grouptarget.Clear();
+                            B = 15; // 同ページの後の行は次のページから
                         }
                         if (item.SamePageFlag == false)
                         {

@@ -23,7 +23,7 @@ namespace PurchaseOrderCreater
 
             if (textBoxPageNo.Text != "")
             {
-                outputPageNo = Convert.ToInt32(textBoxPageNo.Text);
+                outputPageNo = int.TryParse(textBoxPageNo.Text, out int start) ? start : 1;
             }
 
             List<OutputObj> tmpList = objList;
@@ -248,6 +248,7 @@ namespace PurchaseOrderCreater
                     }
 
                     tmpSamePageObj.Clear();
+                    y = 15; // 同ページの後の行は次のページから
                 }
                 if (item.SamePageFlag == false)
                 {
@@ -631,6 +632,7 @@ namespace PurchaseOrderCreater
                 Console.WriteLine(arg1);
                 process.Start(); //Processの起動
                 process.WaitForExit();
+                process.Dispose();
 
 
                 string filenamePdf = Path.GetFileNameWithoutExtension(inputDxfPath);
@@ -666,7 +668,7 @@ namespace PurchaseOrderCreater
             try
             {
                 using (var rasterizer = new GhostscriptRasterizer())
-                using (var pdfStream = File.Open(inputPdfPath, FileMode.Open))
+                using (var pdfStream = File.Open(inputPdfPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     rasterizer.Open(pdfStream);
 
@@ -690,7 +692,7 @@ namespace PurchaseOrderCreater
 
             if (textBoxPageNo.Text != "")
             {
-                Int32.TryParse(textBoxPageNo.Text, out iStart);
+                iStart = Int32.TryParse(textBoxPageNo.Text, out int start) ? start : 1;
             }
 
             int iEnd = iStart + totalpage - 1;

@@ -60,7 +60,7 @@ namespace PurchaseOrderCreater
             int PageNoFrom = 1;
             if(textBoxPageNo.Text != "")
             {
-                int.TryParse(textBoxPageNo.Text, out PageNoFrom);
+                PageNoFrom = int.TryParse(textBoxPageNo.Text, out int start) ? start : 1;
             }
             List<PageObj> listPageObj = new List<PageObj>();
             for (int iPage = 1; iPage <= totalpage; iPage++)
@@ -89,6 +89,7 @@ namespace PurchaseOrderCreater
                     xlPackage.SaveAs(fullPath);
                 }
             }
+            excelPackage.Dispose();
         }
 
         /// <summary>
@@ -98,7 +99,8 @@ namespace PurchaseOrderCreater
         private void SaveResultFile(string fullpath)
         {
             FileInfo templatePath = new FileInfo("./template/template.xlsx");
-            ExcelWorksheet tempWorksheet = new ExcelPackage(templatePath).Workbook.Worksheets.First();
+            var templatePackage = new ExcelPackage(templatePath);
+            ExcelWorksheet tempWorksheet = templatePackage.Workbook.Worksheets.First();
 
 
             FileInfo newFile = new FileInfo("temp.xlsx");
@@ -136,6 +138,7 @@ namespace PurchaseOrderCreater
                 var fullPath = new FileInfo(fullpath);
                 xlPackage.SaveAs(fullPath);
             }
+            templatePackage.Dispose();
             
         }
 
@@ -299,7 +302,7 @@ namespace PurchaseOrderCreater
                         var master = listMasterObj.Where(x => x.guid == baseobj.UniqueKey).FirstOrDefault();
                         if(master != null)
                         {
-                                                    master.PageNo = this.comboBoxPagePrefix.Text + grid[iFisstRow + 2, 10].ToString();
+                                                    master.PageNo = this.comboBoxPagePrefix.Text + grid[iFisstRow + 2, 10]?.ToString();
 
                         }
                     }
@@ -753,7 +756,7 @@ namespace PurchaseOrderCreater
 
             objMaster.Tanyimesetsu = csvobj.Tanyimesetsu;
             objMaster.WeightUnit = csvobj.UnitWeight;
-            objMaster.Weight = objMaster.Weight;
+            objMaster.Weight = csvobj.Weight;
             objMaster.PartName = csvobj.PartName;
             objMaster.Bun = csvobj.Bun;
             objMaster.JIa = csvobj.JIa;

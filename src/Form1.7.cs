@@ -39,7 +39,7 @@ namespace PurchaseOrderCreater
                     if (line.Contains("製品符号") && line.Contains("寸法"))
                     {
                         bFlag = true;
-                        var items = line.Split(',');
+                        var items = line.Split(',').Select(s => s.Trim(' ', '"'));
 
                         int col = 0;
                         foreach (var item in items)
@@ -58,7 +58,11 @@ namespace PurchaseOrderCreater
                 }
                 else
                 {
-                    var items = line.Split(',');
+                    var items = line.Split(',').Select(s => s.Trim(' ', '"')).ToArray();
+                    if (Math.Min(iCol_Symbol, iCol_Size) < 0 || items.Length <= Math.Max(iCol_Symbol, iCol_Size))
+                    {
+                        continue;
+                    }
                     string sSymbol = items[iCol_Symbol];
                     string sSize = items[iCol_Size];
 

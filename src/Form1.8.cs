@@ -142,6 +142,7 @@ namespace PurchaseOrderCreater
         {
             this.PageNoPrefix = obj.PageNoPrefix;
             this.shortName = obj.shortName;
+            this.Koku = obj.Koku;
             this.sMgrNo = obj.sMgrNo;
             this.JobNo = obj.JobNo;
             this.JobSymble = obj.JobSymble;
@@ -161,6 +162,15 @@ namespace PurchaseOrderCreater
             this.remark = obj.remark;
             this.count = obj.count;
             this.materal = obj.materal;
+            this.size = obj.size;
+            this.sizeRef = obj.sizeRef;
+            this.materalType = obj.materalType;
+            this.Joint = obj.Joint;
+            this.Length = obj.Length;
+            this.UnitWeight = obj.UnitWeight;
+            this.Weight = obj.Weight;
+            this.guidOfMaster = obj.guidOfMaster;
+            this.baseObj = new List<CsvBaseObj>(obj.baseObj);
             this.ItaHeight = obj.ItaHeight;
             this.hasHole = obj.hasHole;
             this.sizeHight = obj.sizeHight;

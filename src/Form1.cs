@@ -297,7 +297,7 @@ namespace PurchaseOrderCreater
                 var cell = sheet.CreateAndGetCell(e.CellPosition);
                 if (this.sSelectedCell != cell.Position)
                 {
-                    if (sheet.Cells[this.sSelectedCell.Row, this.sSelectedCell.Col].Body != null)
+                    if (sheet.Cells[this.sSelectedCell.Row, this.sSelectedCell.Col].Body != null && !(sheet.Cells[this.sSelectedCell.Row, this.sSelectedCell.Col].Body is ImageCell))
                         sheet.Cells[this.sSelectedCell.Row, this.sSelectedCell.Col].Body = null;
                 }
                 this.sSelectedCell = cell.Position;

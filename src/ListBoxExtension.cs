@@ -43,7 +43,7 @@ namespace PurchaseOrderCreater
             }
 
             // Removing removable element
-            listBox.Items.Remove(selected);
+            listBox.Items.RemoveAt(listBox.SelectedIndex);
             // Insert it in new position
             listBox.Items.Insert(newIndex, selected);
             // Restore selection

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace PurchaseOrderCreater
@@ -41,7 +42,7 @@ namespace PurchaseOrderCreater
 
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            ((DataTable)dataGridViewMateral.DataSource).DefaultView.RowFilter = string.Format("材質 like '%{0}%'", textBox1.Text.Trim().Replace("'", "''"));
+            ((DataTable)dataGridViewMateral.DataSource).DefaultView.RowFilter = string.Format("材質 like '%{0}%'", Regex.Replace(textBox1.Text.Trim(), @"[\*%\[\]]", "[$0]").Replace("'", "''"));
             dataGridViewMateral.Refresh();
         }
 

@@ -31,14 +31,15 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 4: a size reference dropped on its box maps 製品符号 to 寸法; with its check box the size heads the pages and breaks them.
+        // Job 4: a size reference dropped on its box maps 製品符号 to 寸法, in quoted cells too and past a blank line; with its check
+        // box the size heads the pages and breaks them.
         [Fact]
         public void SizeReferenceFillsAndBreaksPages()
         {
             using (var ui = new Ui())
             {
                 ui.Open();
-                ui.Drop("textBoxSizeRef", ui.Write("size.csv", "工事,x\n製品符号,寸法\nPa1,S-1\nPa2,S-2\n"));
+                ui.Drop("textBoxSizeRef", ui.Write("size.csv", "工事,x\n\"製品符号\",\"寸法\"\n\"Pa1\",\"S-1\"\nPa2,S-2\n\n"));
                 ui.Get<CheckBox>("checkBoxSizeRef").Checked = true;
                 ui.Drop("reoGridControl1", ui.Cad(Ui.Row("a1"), Ui.Row("a2")));
                 Assert.Equal(2, ui.Pages);
@@ -136,7 +137,8 @@ namespace PurchaseOrderCreater.Tests
         }
 
         // Same-page settings gather a part's rows of the set length, material and type on one page, once each, without and with
-        // the page-order list (there through まとめ); rows outside the setting keep their own pages.
+        // the page-order list (there through まとめ); rows outside the setting keep their own pages, and a row after a same-page
+        // group starts a page of its own.
         [Fact]
         public void SamePageSettingsGatherPartsOnOnePage()
         {
@@ -152,6 +154,10 @@ namespace PurchaseOrderCreater.Tests
                         Ui.Row("t2", "吊りピース", "12x100", len: 100), Ui.Row("t3", "吊りピース", mat: "SN490", len: 100), Ui.Row("t4", "吊りピース", mat: "SUS304", len: 100)));
                     var pages = Enumerable.Range(1, ui.Pages).Select(p => string.Join(",", ui.Marks(p))).ToList();
                     Assert.Equal(pageOrder ? new[] { "t1,t2,t3,t4", "g1,g2" } : new[] { "g1,g2", "t1,t2", "t3", "t4" }, pages);
+                    ui.Click("buttonAllClear");
+                    ui.Drop("textBoxFile", ui.Cad(Ui.Row("s1"), Ui.Row("v1"), Ui.Row("t1", "吊りピース", len: 100)));
+                    pages = Enumerable.Range(1, ui.Pages).Select(p => string.Join(",", ui.Marks(p))).ToList();
+                    Assert.Equal(pageOrder ? new[] { "t1", "s1,v1" } : new[] { "s1", "t1", "v1" }, pages);
                 }
             }
         }

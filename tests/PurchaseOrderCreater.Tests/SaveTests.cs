@@ -22,12 +22,14 @@ namespace PurchaseOrderCreater.Tests
         static string[] Master(Ui ui) => File.ReadAllLines(Path.Combine(ui.Dir, "MasterFile", "注文済一覧表.csv"), Ui.Sjis);
 
         // Job 9: the whole result goes to Output/<略称>(部品)<prefix><from>-<prefix><to>.xlsx with a sheet of the source rows,
-        // and the master list is written with each row's page, the old one kept as a timestamped copy.
+        // and the master list is written with each row's page and weight, the old one kept as a timestamped copy; a page whose
+        // number cell was cleared saves too.
         [Fact]
         public void SaveWritesResultAndMasterList()
         {
             using (var ui = Result())
             {
+                ui.Sheet[2, 10] = null;
                 ui.Click("buttonSaveResult");
                 Assert.Equal(new[] { "ファイルを保存しました" }, ui.Messages);
                 using (var book = new ExcelPackage(new FileInfo(Path.Combine(ui.Dir, "Output", "ABC(部品)P1-P2.xlsx"))))
@@ -37,8 +39,9 @@ namespace PurchaseOrderCreater.Tests
                     Assert.Equal(new[] { "G53*I53", "SUM(J53:J67)" }, new[] { "J53", "J81" }.Select(a => page.Cells[a].Formula));
                     Assert.Equal("cad 元データ", book.Workbook.Worksheets[2].Name);
                     Assert.Equal(4, book.Workbook.Worksheets[2].Dimension.End.Row);
+                    Assert.Equal(new object[] { "重量(㎏)", "3" }, new[] { "O1", "O2" }.Select(a => book.Workbook.Worksheets[2].Cells[a].Value));
                 }
-                Assert.Equal(new[] { "P0", "P2", "P2", "P1" }, Master(ui).Skip(1).Select(l => l.Split(',')[0]));
+                Assert.Equal(new[] { "P0,", "P2,3", "P2,3", "P,3" }, Master(ui).Skip(1).Select(l => l.Split(',')[0] + "," + l.Split(',')[16]));
                 Assert.Equal("ページNo,符号名,台数", File.ReadAllLines(Directory.GetFiles(Path.Combine(ui.Dir, "MasterFile"), "注文済一覧表(*").Single(), Ui.Sjis)[0]);
             }
         }

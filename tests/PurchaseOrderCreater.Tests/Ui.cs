@@ -59,11 +59,11 @@ namespace PurchaseOrderCreater.Tests
             Directory.Delete(Dir, true);
         }
 
-        public const string CadHead = "工区,製品符号,No,符号名,材質,材種,寸法,継手名,長さ(㎜),台数,単位重量,部位名,グループ,建方,出荷,分類,塗装名,備考";
+        public const string CadHead = "工区,製品符号,No,符号名,材質,材種,寸法,継手名,長さ(㎜),台数,単位重量,重量(㎏),部位名,グループ,建方,出荷,分類,塗装名,備考";
 
         // One member row of a CAD list; its 製品符号 is P and the mark.
         public static string Row(string mark, string part = "ガセット", string size = "9x100", int count = 2, string group = "G1", string mat = "SS400", int len = 200) =>
-            "1工区,P" + mark + ",1," + mark + "," + mat + ",PL," + size + ",," + len + "," + count + ",1.5," + part + "," + group + ",,,,,";
+            "1工区,P" + mark + ",1," + mark + "," + mat + ",PL," + size + ",," + len + "," + count + ",1.5," + count * 1.5 + "," + part + "," + group + ",,,,,";
 
         public string Cad(params string[] rows) => Write("cad.csv", CadHead + "\n" + string.Join("\n", rows) + "\n");
 
@@ -117,13 +117,15 @@ namespace PurchaseOrderCreater.Tests
             Application.DoEvents();
         }
 
-        // A right-click on a cell of an item row, a click that opens its drop-down list, and a double-click on a row of the list.
-        public void Pick(int row, int col, int listRow)
+        // A right-click on a cell of an item row, a click that opens its drop-down list, the filter typed, and a double-click
+        // on a cell of the list.
+        public void Pick(int row, int col, int listRow, string filter = "", int listCol = 0)
         {
             Press(row, col, MouseButtons.Right);
             Press(row, col, MouseButtons.Left);
+            AllControls(Get<Control>("reoGridControl1")).OfType<TextBox>().Single().Text = filter;
             var list = AllControls(Get<Control>("reoGridControl1")).OfType<DataGridView>().Single();
-            list.CurrentCell = list.Rows[listRow].Cells[0];
+            list.CurrentCell = list.Rows[listRow].Cells[listCol];
             Raise(list, "OnDoubleClick", EventArgs.Empty);
         }
 

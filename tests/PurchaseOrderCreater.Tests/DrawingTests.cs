@@ -10,7 +10,7 @@ namespace PurchaseOrderCreater.Tests
 {
     public class DrawingTests
     {
-        // Job 7: picks from the drop-down lists fill an item row: A and H from the parts list (with the part's drawing),
+        // Picks from the drop-down lists fill an item row: A and H from the parts list (with the part's drawing),
         // B from the materials, C from the steel sizes (with the unit weight); the lists filter by sizes written with "*",
         // and a steel size is picked by its weight cell.
         [Fact]
@@ -36,7 +36,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 8: the picture-area menu places a picked PDF, and a DXF through the AutoCAD console of button2's folder,
+        // The picture-area menu places a picked PDF, and a DXF through the AutoCAD console of button2's folder,
         // into the page's left and right picture cells, the PDF while a viewer holds it open; clicks on and off a picture
         // keep it; both go into the saved xlsx; delete clears one.
         [Fact]

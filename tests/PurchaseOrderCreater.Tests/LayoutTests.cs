@@ -8,7 +8,7 @@ namespace PurchaseOrderCreater.Tests
 {
     public class LayoutTests
     {
-        // Job 3: a CAD list picked with the Browse button is merged, laid out, headed, sorted by mark, and a part's drawing is placed.
+        // A CAD list picked with the Browse button is merged, laid out, headed, sorted by mark, and a part's drawing is placed.
         [Fact]
         public void BrowsedCadListIsLaidOutWithHeadersAndDrawing()
         {
@@ -31,7 +31,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 4: a size reference dropped on its box maps 製品符号 to 寸法, in quoted cells too and past a blank line; with its check
+        // A size reference dropped on its box maps 製品符号 to 寸法, in quoted cells too and past a blank line; with its check
         // box the size heads the pages and breaks them.
         [Fact]
         public void SizeReferenceFillsAndBreaksPages()
@@ -47,7 +47,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 5: the update button writes the header fields into every page, page numbers running on from the start page.
+        // The update button writes the header fields into every page, page numbers running on from the start page.
         [Fact]
         public void UpdateWritesHeaderFieldsIntoEveryPage()
         {
@@ -70,7 +70,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 6: a blank template page is appended; the page-menu of a right-clicked page removes it and renumbers the rest.
+        // A blank template page is appended; the page-menu of a right-clicked page removes it and renumbers the rest.
         [Fact]
         public void PagesAreAddedAndDeleted()
         {

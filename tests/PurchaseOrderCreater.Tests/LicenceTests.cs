@@ -6,7 +6,7 @@ namespace PurchaseOrderCreater.Tests
 {
     public class LicenceTests
     {
-        // Job 1: without a valid key the Login window shows the serial and refuses an empty or a wrong key; Cancel ends it.
+        // Without a valid key the Login window shows the serial and refuses an empty or a wrong key; Cancel ends it.
         [Fact]
         public void LoginRefusesEmptyAndWrongKeysAndCancelEnds()
         {

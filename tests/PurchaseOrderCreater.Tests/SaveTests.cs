@@ -21,7 +21,7 @@ namespace PurchaseOrderCreater.Tests
 
         static string[] Master(Ui ui) => File.ReadAllLines(Path.Combine(ui.Dir, "MasterFile", "注文済一覧表.csv"), Ui.Sjis);
 
-        // Job 9: the whole result goes to Output/<略称>(部品)<prefix><from>-<prefix><to>.xlsx with a sheet of the source rows,
+        // The whole result goes to Output/<略称>(部品)<prefix><from>-<prefix><to>.xlsx with a sheet of the source rows,
         // and the master list is written with each row's page and weight, the old one kept as a timestamped copy; a page whose
         // number cell was cleared saves too.
         [Fact]
@@ -46,7 +46,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 10: divided output writes one xlsx a page, each with its own source rows, and the master list.
+        // Divided output writes one xlsx a page, each with its own source rows, and the master list.
         [Fact]
         public void DividedOutputWritesOneFileAPage()
         {

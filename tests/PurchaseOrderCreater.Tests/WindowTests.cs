@@ -21,7 +21,7 @@ namespace PurchaseOrderCreater.Tests
             ui.Write("setting/同ページ(材種).csv", "材種,材質,部位名\nPL,SS400,吊りピース\n");
         }
 
-        // Job 2: the window makes its folders, shows the template and loads the lists kept in setting/.
+        // The window makes its folders, shows the template and loads the lists kept in setting/.
         [Fact]
         public void WindowOpensWithTemplateAndLists()
         {
@@ -41,7 +41,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 11: edits in the master grids, and a drawing chosen with a PDF button, are saved in Shift_JIS by the save buttons
+        // Edits in the master grids, and a drawing chosen with a PDF button, are saved in Shift_JIS by the save buttons
         // and read back at the next start.
         [Fact]
         public void MasterGridsAreSavedAndReadBack()
@@ -71,7 +71,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 12: the page-order list is edited, moved, saved to setting/ページ順番.txt, and orders the pages by part name.
+        // The page-order list is edited, moved, saved to setting/ページ順番.txt, and orders the pages by part name.
         [Fact]
         public void PageOrderListOrdersPages()
         {
@@ -97,7 +97,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 13: header fields, their histories and the check boxes are written on close and restored at the next start.
+        // Header fields, their histories and the check boxes are written on close and restored at the next start.
         [Fact]
         public void SettingsAreKeptBetweenRuns()
         {
@@ -119,7 +119,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 14: CheckAll sets every page-break or compare box and turns it red; a second press clears them.
+        // CheckAll sets every page-break or compare box and turns it red; a second press clears them.
         [Fact]
         public void CheckAllSetsAndClearsTheBoxes()
         {
@@ -137,7 +137,7 @@ namespace PurchaseOrderCreater.Tests
             }
         }
 
-        // Job 15: clear all puts the grid back to one template page and empties the file boxes.
+        // Clear all puts the grid back to one template page and empties the file boxes.
         [Fact]
         public void ClearAllResetsGridAndFileBoxes()
         {

@@ -44,12 +44,12 @@ namespace PurchaseOrderCreater
             SelectedItemChanged?.Invoke(this, null);
         }
     }
-    class AutoCompeleteDropList2 : DropdownCell
+    class AutoCompeleteDropListMateral : DropdownCell
     {
         private MateralControl dataGrid;
         public Object SelectedItem;
         public EventHandler SelectedItemChanged;
-        public AutoCompeleteDropList2(List<String> candidates)
+        public AutoCompeleteDropListMateral(List<String> candidates)
         {
             this.dataGrid = new MateralControl(candidates);
             DropdownControl = this.dataGrid;

@@ -8,17 +8,15 @@ namespace PurchaseOrderCreater
 
         public int Compare(string x, string y)
         {
-            string strX = x;
-            string strY = y;
-            int lenthA = strX.Length;
-            int lenthB = strY.Length;
+            int lenthA = x.Length;
+            int lenthB = y.Length;
             int i = 0;
             int j = 0;
 
             while (i < lenthA && j < lenthB)
             {
-                char charA = strX[i];
-                char charB = strY[j];
+                char charA = x[i];
+                char charB = y[j];
 
                 char[] textA = new char[lenthA];
                 int count = 0;
@@ -34,7 +32,7 @@ namespace PurchaseOrderCreater
                     {
                         break;
                     }
-                    charA = strX[i];
+                    charA = x[i];
                 }
                 while (char.IsDigit(charA) == char.IsDigit(textA[0]));
                 do
@@ -45,7 +43,7 @@ namespace PurchaseOrderCreater
                     {
                         break;
                     }
-                    charB = strY[j];
+                    charB = y[j];
                 }
                 while (char.IsDigit(charB) == char.IsDigit(textB[0]));
                 string strA = new string(textA);

@@ -11,8 +11,8 @@ namespace PurchaseOrderCreater
     {
         private System.ComponentModel.IContainer components;
         private TextBox textBox1;
-        private DataGridView dataGridViewParts;
-        public EventHandler DataGridViewParts_DoubleClick;
+        private DataGridView dataGridViewSize;
+        public EventHandler DataGridViewSize_DoubleClick;
         public DataSizeControl()
         {
             InitializeComponent();
@@ -29,13 +29,13 @@ namespace PurchaseOrderCreater
                 dataTbl.Rows.Add(row);
             }
 
-            this.dataGridViewParts.DataSource = dataTbl;
-            this.dataGridViewParts.DoubleClick += DataGridViewParts_DoubleClick;
+            this.dataGridViewSize.DataSource = dataTbl;
+            this.dataGridViewSize.DoubleClick += DataGridViewSize_DoubleClick;
         }
         
         public void SetEventHandler(EventHandler eventHandler)
         {
-            this.dataGridViewParts.DoubleClick += eventHandler;
+            this.dataGridViewSize.DoubleClick += eventHandler;
         }
 
         public void SetData(BindingList<CsvParts> list)
@@ -45,13 +45,13 @@ namespace PurchaseOrderCreater
 
         public String GetSelectedItem()
         {
-            return this.dataGridViewParts.SelectedCells[0].OwningRow.Cells[0].Value.ToString();
+            return this.dataGridViewSize.SelectedCells[0].OwningRow.Cells[0].Value.ToString();
         }
 
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            ((DataTable)dataGridViewParts.DataSource).DefaultView.RowFilter = string.Format("サイズ like '%{0}%'", Regex.Replace(textBox1.Text.Trim(), @"[\*%\[\]]", "[$0]").Replace("'", "''"));
-            dataGridViewParts.Refresh();
+            ((DataTable)dataGridViewSize.DataSource).DefaultView.RowFilter = string.Format("サイズ like '%{0}%'", Regex.Replace(textBox1.Text.Trim(), @"[\*%\[\]]", "[$0]").Replace("'", "''"));
+            dataGridViewSize.Refresh();
         }
 
         protected override void Dispose(bool disposing)
@@ -72,8 +72,8 @@ namespace PurchaseOrderCreater
         private void InitializeComponent()
         {
             this.textBox1 = new System.Windows.Forms.TextBox();
-            this.dataGridViewParts = new System.Windows.Forms.DataGridView();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewParts)).BeginInit();
+            this.dataGridViewSize = new System.Windows.Forms.DataGridView();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSize)).BeginInit();
             this.SuspendLayout();
             // 
             // textBox1
@@ -86,35 +86,35 @@ namespace PurchaseOrderCreater
             this.textBox1.TabIndex = 0;
             this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
             // 
-            // dataGridViewParts
+            // dataGridViewSize
             // 
-            this.dataGridViewParts.AllowUserToAddRows = false;
-            this.dataGridViewParts.AllowUserToDeleteRows = false;
-            this.dataGridViewParts.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            this.dataGridViewSize.AllowUserToAddRows = false;
+            this.dataGridViewSize.AllowUserToDeleteRows = false;
+            this.dataGridViewSize.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 | System.Windows.Forms.AnchorStyles.Left)
 | System.Windows.Forms.AnchorStyles.Right)));
-            this.dataGridViewParts.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridViewParts.Location = new System.Drawing.Point(4, 48);
-            this.dataGridViewParts.Margin = new System.Windows.Forms.Padding(4);
-            this.dataGridViewParts.MultiSelect = false;
-            this.dataGridViewParts.Name = "dataGridViewParts";
-            this.dataGridViewParts.ReadOnly = true;
-            this.dataGridViewParts.RowHeadersVisible = false;
-            this.dataGridViewParts.RowHeadersWidth = 62;
-            this.dataGridViewParts.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            this.dataGridViewParts.RowTemplate.Height = 21;
-            this.dataGridViewParts.Size = new System.Drawing.Size(462, 547);
-            this.dataGridViewParts.TabIndex = 9;
+            this.dataGridViewSize.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewSize.Location = new System.Drawing.Point(4, 48);
+            this.dataGridViewSize.Margin = new System.Windows.Forms.Padding(4);
+            this.dataGridViewSize.MultiSelect = false;
+            this.dataGridViewSize.Name = "dataGridViewSize";
+            this.dataGridViewSize.ReadOnly = true;
+            this.dataGridViewSize.RowHeadersVisible = false;
+            this.dataGridViewSize.RowHeadersWidth = 62;
+            this.dataGridViewSize.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+            this.dataGridViewSize.RowTemplate.Height = 21;
+            this.dataGridViewSize.Size = new System.Drawing.Size(462, 547);
+            this.dataGridViewSize.TabIndex = 9;
             // 
             // DataSizeControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 18F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.dataGridViewParts);
+            this.Controls.Add(this.dataGridViewSize);
             this.Controls.Add(this.textBox1);
-            this.Name = "DataMarkControl";
+            this.Name = "DataSizeControl";
             this.Size = new System.Drawing.Size(470, 599);
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewParts)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSize)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 

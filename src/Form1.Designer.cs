@@ -809,7 +809,7 @@ namespace PurchaseOrderCreater
             this.buttonDeletePageOrder.Name = "buttonDeletePageOrder";
             this.buttonDeletePageOrder.Size = new System.Drawing.Size(98, 26);
             this.buttonDeletePageOrder.Text = "削除";
-            this.buttonDeletePageOrder.Click += new System.EventHandler(this.button1_Click);
+            this.buttonDeletePageOrder.Click += new System.EventHandler(this.buttonDeletePageOrder_Click);
             // 
             // buttonMoveUp
             // 

@@ -27,143 +27,143 @@ namespace PurchaseOrderCreater
             }
 
             List<OutputObj> tmpList = objList;
-            var spk = new Dictionary<string, Func<OutputObj, IComparable>>();
-            var lck = new List<string>();
+            var mapClass2Obj = new Dictionary<string, Func<OutputObj, IComparable>>();
+            var listOrderCand = new List<string>();
 
             if (checkBoxCategory.Checked)
             {
-                spk.Add("Category", s => s.Category);
-                lck.Add("Category");
+                mapClass2Obj.Add("Category", s => s.Category);
+                listOrderCand.Add("Category");
             }
 
             if (checkBoxGroup.Checked)
             {
-                spk.Add("Group", s => s.Group);
-                lck.Add("Group");
+                mapClass2Obj.Add("Group", s => s.Group);
+                listOrderCand.Add("Group");
             }
 
             if (checkBoxGongQu.Checked)
             {
-                spk.Add("Koku", s => s.Koku);
-                lck.Add("Koku");
+                mapClass2Obj.Add("Koku", s => s.Koku);
+                listOrderCand.Add("Koku");
             }
 
             if (checkBoxTatekata.Checked)
             {
-                spk.Add("takekata", s => s.takekata);
-                lck.Add("takekata");
+                mapClass2Obj.Add("takekata", s => s.takekata);
+                listOrderCand.Add("takekata");
             }
             if (checkBoxShipTo.Checked)
             {
-                spk.Add("shipto", s => s.shipto);
-                lck.Add("shipto");
+                mapClass2Obj.Add("shipto", s => s.shipto);
+                listOrderCand.Add("shipto");
             }
 
             if (checkBoxPaint.Checked)
             {
-                spk.Add("paintName", s => s.paintName);
-                lck.Add("paintName");
+                mapClass2Obj.Add("paintName", s => s.paintName);
+                listOrderCand.Add("paintName");
             }
 
             if (checkBoxSizeRef.Checked)
             {
-                spk.Add("sizeRef", s => s.sizeRef);
-                lck.Add("sizeRef");
+                mapClass2Obj.Add("sizeRef", s => s.sizeRef);
+                listOrderCand.Add("sizeRef");
             }
 
-            spk.Add("materal", s => s.materal);
-            lck.Add("materal");
+            mapClass2Obj.Add("materal", s => s.materal);
+            listOrderCand.Add("materal");
 
-            spk.Add("materalType", s => s.materalType);
-            lck.Add("materalType");
-            spk.Add("size", s => s.size);
-            lck.Add("size");
+            mapClass2Obj.Add("materalType", s => s.materalType);
+            listOrderCand.Add("materalType");
+            mapClass2Obj.Add("size", s => s.size);
+            listOrderCand.Add("size");
 
-            switch (lck.Count)
+            switch (listOrderCand.Count)
             {
                 case 1:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
                         .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 2:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                        .ThenBy(spk[lck[1]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        .ThenBy(mapClass2Obj[listOrderCand[1]])
                         .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 3:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                                .ThenBy(spk[lck[1]])
-                                .ThenBy(spk[lck[2]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                                .ThenBy(mapClass2Obj[listOrderCand[1]])
+                                .ThenBy(mapClass2Obj[listOrderCand[2]])
                                 .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 4:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                                .ThenBy(spk[lck[1]])
-                                .ThenBy(spk[lck[2]])
-                                .ThenBy(spk[lck[3]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                                .ThenBy(mapClass2Obj[listOrderCand[1]])
+                                .ThenBy(mapClass2Obj[listOrderCand[2]])
+                                .ThenBy(mapClass2Obj[listOrderCand[3]])
                                 .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 5:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                                .ThenBy(spk[lck[1]])
-                                .ThenBy(spk[lck[2]])
-                                .ThenBy(spk[lck[3]])
-                                .ThenBy(spk[lck[4]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                                .ThenBy(mapClass2Obj[listOrderCand[1]])
+                                .ThenBy(mapClass2Obj[listOrderCand[2]])
+                                .ThenBy(mapClass2Obj[listOrderCand[3]])
+                                .ThenBy(mapClass2Obj[listOrderCand[4]])
                                 .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 6:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                                .ThenBy(spk[lck[1]])
-                                .ThenBy(spk[lck[2]])
-                                .ThenBy(spk[lck[3]])
-                                .ThenBy(spk[lck[4]])
-                                .ThenBy(spk[lck[5]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                                .ThenBy(mapClass2Obj[listOrderCand[1]])
+                                .ThenBy(mapClass2Obj[listOrderCand[2]])
+                                .ThenBy(mapClass2Obj[listOrderCand[3]])
+                                .ThenBy(mapClass2Obj[listOrderCand[4]])
+                                .ThenBy(mapClass2Obj[listOrderCand[5]])
                                 .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 7:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                                .ThenBy(spk[lck[1]])
-                                .ThenBy(spk[lck[2]])
-                                .ThenBy(spk[lck[3]])
-                                .ThenBy(spk[lck[4]])
-                                .ThenBy(spk[lck[5]])
-                                .ThenBy(spk[lck[6]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                                .ThenBy(mapClass2Obj[listOrderCand[1]])
+                                .ThenBy(mapClass2Obj[listOrderCand[2]])
+                                .ThenBy(mapClass2Obj[listOrderCand[3]])
+                                .ThenBy(mapClass2Obj[listOrderCand[4]])
+                                .ThenBy(mapClass2Obj[listOrderCand[5]])
+                                .ThenBy(mapClass2Obj[listOrderCand[6]])
                                 .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 8:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                                .ThenBy(spk[lck[1]])
-                                .ThenBy(spk[lck[2]])
-                                .ThenBy(spk[lck[3]])
-                                .ThenBy(spk[lck[4]])
-                                .ThenBy(spk[lck[5]])
-                                .ThenBy(spk[lck[6]])
-                                .ThenBy(spk[lck[7]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                                .ThenBy(mapClass2Obj[listOrderCand[1]])
+                                .ThenBy(mapClass2Obj[listOrderCand[2]])
+                                .ThenBy(mapClass2Obj[listOrderCand[3]])
+                                .ThenBy(mapClass2Obj[listOrderCand[4]])
+                                .ThenBy(mapClass2Obj[listOrderCand[5]])
+                                .ThenBy(mapClass2Obj[listOrderCand[6]])
+                                .ThenBy(mapClass2Obj[listOrderCand[7]])
                                 .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 9:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                                .ThenBy(spk[lck[1]])
-                                .ThenBy(spk[lck[2]])
-                                .ThenBy(spk[lck[3]])
-                                .ThenBy(spk[lck[4]])
-                                .ThenBy(spk[lck[5]])
-                                .ThenBy(spk[lck[6]])
-                                .ThenBy(spk[lck[7]])
-                                .ThenBy(spk[lck[8]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                                .ThenBy(mapClass2Obj[listOrderCand[1]])
+                                .ThenBy(mapClass2Obj[listOrderCand[2]])
+                                .ThenBy(mapClass2Obj[listOrderCand[3]])
+                                .ThenBy(mapClass2Obj[listOrderCand[4]])
+                                .ThenBy(mapClass2Obj[listOrderCand[5]])
+                                .ThenBy(mapClass2Obj[listOrderCand[6]])
+                                .ThenBy(mapClass2Obj[listOrderCand[7]])
+                                .ThenBy(mapClass2Obj[listOrderCand[8]])
                                 .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
                 case 10:
-                    tmpList = tmpList.OrderBy(spk[lck[0]])
-                                .ThenBy(spk[lck[1]])
-                                .ThenBy(spk[lck[2]])
-                                .ThenBy(spk[lck[3]])
-                                .ThenBy(spk[lck[4]])
-                                .ThenBy(spk[lck[5]])
-                                .ThenBy(spk[lck[6]])
-                                .ThenBy(spk[lck[7]])
-                                .ThenBy(spk[lck[8]])
-                                .ThenBy(spk[lck[9]])
+                    tmpList = tmpList.OrderBy(mapClass2Obj[listOrderCand[0]])
+                                .ThenBy(mapClass2Obj[listOrderCand[1]])
+                                .ThenBy(mapClass2Obj[listOrderCand[2]])
+                                .ThenBy(mapClass2Obj[listOrderCand[3]])
+                                .ThenBy(mapClass2Obj[listOrderCand[4]])
+                                .ThenBy(mapClass2Obj[listOrderCand[5]])
+                                .ThenBy(mapClass2Obj[listOrderCand[6]])
+                                .ThenBy(mapClass2Obj[listOrderCand[7]])
+                                .ThenBy(mapClass2Obj[listOrderCand[8]])
+                                .ThenBy(mapClass2Obj[listOrderCand[9]])
                                 .ThenBy(s => s.dataName, new CustomComparer()).ToList();
                     break;
             }
@@ -200,9 +200,8 @@ namespace PurchaseOrderCreater
 
                 var tmpPageConfig = listCsvPageParts.Where(c => c.PartsName == item.PartName && c.Length == item.Length).ToList<CsvPageParts>();
 
-                foreach (var item2 in tmpPageConfig)
+                foreach (var tmpsamepageItem in tmpPageConfig)
                 {
-                    CsvPageParts tmpsamepageItem = item2;
                     if (tmpsamepageItem != null)
                     {
                         int indexPageConfig = listCsvPageParts.IndexOf(tmpsamepageItem);
@@ -316,11 +315,11 @@ namespace PurchaseOrderCreater
                         }
                     }
 
-                    var tmp = listCsvParts.FirstOrDefault(c => c.Mark == item.dataName);
+                    var partCsv = listCsvParts.FirstOrDefault(c => c.Mark == item.dataName);
 
-                    if (tmp != null)
+                    if (partCsv != null)
                     {
-                        if (File.Exists(tmp.Pdf))
+                        if (File.Exists(partCsv.Pdf))
                         {
 
                             iExtend++;
@@ -335,7 +334,7 @@ namespace PurchaseOrderCreater
                                 iExtend = 1;
                             }
 
-                            var image = Convert2Image(tmp.Pdf);
+                            var image = Convert2Image(partCsv.Pdf);
 
                             if (image != null)
                             {
@@ -360,48 +359,48 @@ namespace PurchaseOrderCreater
                         bFirstItem = false;
                     }
 
-                    worksheet[RowNo + 11, 0] = item.dataName;
-                    worksheet[RowNo + 11, 1] = item.materal.Replace(".", "");
-                    worksheet[RowNo + 11, 2] = item.materalType + "-" + item.size;
+                    worksheet[RowNo + CONST_ROW_OFFSET, 0] = item.dataName;
+                    worksheet[RowNo + CONST_ROW_OFFSET, 1] = item.materal.Replace(".", "");
+                    worksheet[RowNo + CONST_ROW_OFFSET, 2] = item.materalType + "-" + item.size;
                     try
                     {
                         int Length = (int)Convert.ToDouble(item.Length);
                         if (Length == 0)
                         {
-                            worksheet[RowNo + 11, 4] = "";
+                            worksheet[RowNo + CONST_ROW_OFFSET, 4] = "";
                         }
                         else
                         {
-                            worksheet[RowNo + 11, 4] = Length;
+                            worksheet[RowNo + CONST_ROW_OFFSET, 4] = Length;
                         }
                     }
                     catch
                     {
-                        worksheet[RowNo + 11, 4] = "";
+                        worksheet[RowNo + CONST_ROW_OFFSET, 4] = "";
                     }
-                    worksheet[RowNo + 11, 5] = item.Joint;
-                    worksheet[RowNo + 11, 6] = item.count;
-                    worksheet[RowNo + 11, 7] = item.PartName;
+                    worksheet[RowNo + CONST_ROW_OFFSET, 5] = item.Joint;
+                    worksheet[RowNo + CONST_ROW_OFFSET, 6] = item.count;
+                    worksheet[RowNo + CONST_ROW_OFFSET, 7] = item.PartName;
 
                     try
                     {
                         double unitW = Convert.ToDouble(item.UnitWeight);
-                        worksheet[RowNo + 11, 8] = unitW.ToString("F2");
+                        worksheet[RowNo + CONST_ROW_OFFSET, 8] = unitW.ToString("F2");
                     }
                     catch
                     {
-                        worksheet[RowNo + 11, 8] = "";
+                        worksheet[RowNo + CONST_ROW_OFFSET, 8] = "";
                     }
 
-                    worksheet[RowNo + 11, 10] = item.remark;
+                    worksheet[RowNo + CONST_ROW_OFFSET, 10] = item.remark;
 
-                    if (!mapRow2Base.ContainsKey(RowNo + 11))
+                    if (!mapRow2Base.ContainsKey(RowNo + CONST_ROW_OFFSET))
                     {
                         if (item.baseObj != null)
                         {
                             List<CsvBaseObj> baseObjList = new List<CsvBaseObj>();
                             baseObjList.AddRange(item.baseObj);
-                            mapRow2Base.Add(RowNo + 11, baseObjList);
+                            mapRow2Base.Add(RowNo + CONST_ROW_OFFSET, baseObjList);
 
                             foreach (var baseobj in baseObjList)
                             {
@@ -494,11 +493,11 @@ namespace PurchaseOrderCreater
                     }
                 }
 
-                var tmp = listCsvParts.FirstOrDefault(c => c.Mark == item.dataName);
+                var partCsv = listCsvParts.FirstOrDefault(c => c.Mark == item.dataName);
 
-                if (tmp != null)
+                if (partCsv != null)
                 {
-                    if (File.Exists(tmp.Pdf))
+                    if (File.Exists(partCsv.Pdf))
                     {
                         iExtend++;
 
@@ -512,7 +511,7 @@ namespace PurchaseOrderCreater
                             iExtend = 1;
                         }
 
-                        var image = Convert2Image(tmp.Pdf);
+                        var image = Convert2Image(partCsv.Pdf);
 
                         if (image != null)
                         {
@@ -538,49 +537,49 @@ namespace PurchaseOrderCreater
                     bFirstItem = false;
                 }
 
-                worksheet[RowNo + 11, 0] = item.dataName;
-                worksheet[RowNo + 11, 1] = item.materal.Replace(".", "");
-                worksheet[RowNo + 11, 2] = item.materalType + "-" + item.size;
+                worksheet[RowNo + CONST_ROW_OFFSET, 0] = item.dataName;
+                worksheet[RowNo + CONST_ROW_OFFSET, 1] = item.materal.Replace(".", "");
+                worksheet[RowNo + CONST_ROW_OFFSET, 2] = item.materalType + "-" + item.size;
 
                 try
                 {
                     int Length = (int)Convert.ToDouble(item.Length);
                     if (Length == 0)
                     {
-                        worksheet[RowNo + 11, 4] = "";
+                        worksheet[RowNo + CONST_ROW_OFFSET, 4] = "";
                     }
                     else
                     {
-                        worksheet[RowNo + 11, 4] = Length;
+                        worksheet[RowNo + CONST_ROW_OFFSET, 4] = Length;
                     }
                 }
                 catch
                 {
-                    worksheet[RowNo + 11, 4] = "";
+                    worksheet[RowNo + CONST_ROW_OFFSET, 4] = "";
                 }
-                worksheet[RowNo + 11, 5] = item.Joint;
-                worksheet[RowNo + 11, 6] = item.count;
-                worksheet[RowNo + 11, 7] = item.PartName;
+                worksheet[RowNo + CONST_ROW_OFFSET, 5] = item.Joint;
+                worksheet[RowNo + CONST_ROW_OFFSET, 6] = item.count;
+                worksheet[RowNo + CONST_ROW_OFFSET, 7] = item.PartName;
                 try
                 {
                     double unitW = Convert.ToDouble(item.UnitWeight);
-                    worksheet[RowNo + 11, 8] = unitW.ToString("F2");
+                    worksheet[RowNo + CONST_ROW_OFFSET, 8] = unitW.ToString("F2");
                 }
                 catch
                 {
-                    worksheet[RowNo + 11, 8] = "";
+                    worksheet[RowNo + CONST_ROW_OFFSET, 8] = "";
                 }
 
-                worksheet[RowNo + 11, 10] = item.remark;
+                worksheet[RowNo + CONST_ROW_OFFSET, 10] = item.remark;
 
-                if (!mapRow2Base.ContainsKey(RowNo + 11))
+                if (!mapRow2Base.ContainsKey(RowNo + CONST_ROW_OFFSET))
                 {
                     if (item.baseObj != null)
                     {
 
                         List<CsvBaseObj> baseObjList = new List<CsvBaseObj>();
                         baseObjList.AddRange(item.baseObj);
-                        mapRow2Base.Add(RowNo + 11, baseObjList);
+                        mapRow2Base.Add(RowNo + CONST_ROW_OFFSET, baseObjList);
 
                         foreach (var baseobj in baseObjList)
                         {
@@ -604,32 +603,31 @@ namespace PurchaseOrderCreater
         private Image ConvertDxf2Image(string inputDxfPath)
         {
             Image image = null;
-            var baseDir = AppDomain.CurrentDomain.BaseDirectory;
 
-            string c1path = @"C:\Program Files\Autodesk\DWG TrueView 2022 - English\accoreconsole.exe";
+            string accoreconsolePath = @"C:\Program Files\Autodesk\DWG TrueView 2022 - English\accoreconsole.exe";
             if(textBox2.Text!="")
             {
-                c1path=Path.Combine(textBox2.Text, "accoreconsole.exe");
+                accoreconsolePath=Path.Combine(textBox2.Text, "accoreconsole.exe");
             }
 
-            if (File.Exists(c1path))
+            if (File.Exists(accoreconsolePath))
             {
 
-                string arg1 = " /i " + "\"" + inputDxfPath + "\"" + "";
-                arg1 += " ";
-                arg1 += " /s ";
-                arg1 += "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dxf2pdf\\dxf2pdf") + "\"";
+                string arguments = " /i " + "\"" + inputDxfPath + "\"" + "";
+                arguments += " ";
+                arguments += " /s ";
+                arguments += "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dxf2pdf\\dxf2pdf") + "\"";
 
                 Process process = new Process();
                 process.StartInfo = new ProcessStartInfo()
                 {
-                    FileName = c1path,
-                    Arguments = arg1,
+                    FileName = accoreconsolePath,
+                    Arguments = arguments,
                     WorkingDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dxf2pdf"),
                     WindowStyle = ProcessWindowStyle.Hidden
                     
                 };
-                Console.WriteLine(arg1);
+                Console.WriteLine(arguments);
                 process.Start(); //Processの起動
                 process.WaitForExit();
                 process.Dispose();
@@ -650,15 +648,15 @@ namespace PurchaseOrderCreater
             return image;
         }
 
-        private Image Convert2Image(string inputPdfPatth)
+        private Image Convert2Image(string inputPath)
         {
-            if (String.Compare(Path.GetExtension(inputPdfPatth), ".pdf", true) == 0)
+            if (String.Compare(Path.GetExtension(inputPath), ".pdf", true) == 0)
             {
-                return  ConvertPdf2Image(inputPdfPatth);
+                return  ConvertPdf2Image(inputPath);
             }
             else
             {
-                return ConvertDxf2Image(inputPdfPatth);
+                return ConvertDxf2Image(inputPath);
             }
         }
 
@@ -672,8 +670,7 @@ namespace PurchaseOrderCreater
                 {
                     rasterizer.Open(pdfStream);
 
-                    var bitmap = rasterizer.GetPage(96, 1);
-                    image = bitmap;
+                    image = rasterizer.GetPage(96, 1);
                     // Closing the pdf file.
                     pdfStream.Close();
                 }

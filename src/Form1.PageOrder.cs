@@ -37,13 +37,12 @@ namespace PurchaseOrderCreater
 
             int no = 1;
             int pageno = 1;
-            int A = 0, B = 0;
+            int RowNo = 0, y = 0;
             if (textBoxPageNo.Text != "")
             {
                 pageno = int.TryParse(textBoxPageNo.Text, out int start) ? start : 1;
             }
 
-            List<OutputObj> list = objList;
 
             Dictionary<string, Func<OutputObj, IComparable>> mapClass2Obj = new Dictionary<string, Func<OutputObj, IComparable>>();
             List<string> listOrderCand = new List<string>();
@@ -93,14 +92,14 @@ namespace PurchaseOrderCreater
 
             foreach (string partname in listBoxPartNameOfPageOrder.Items)
             {
-                List<OutputObj> partnameList = list.Where(c => c.PartName == partname).ToList();
+                List<OutputObj> partnameList = objList.Where(c => c.PartName == partname).ToList();
                 if (partnameList.Count > 0)
                 {
                     listOrderedList.Add(partnameList);
                 }
             }
 
-            var listOtherList = list.Where(c => listBoxPartNameOfPageOrder.Items.Contains(c.PartName) == false).ToList();
+            var listOtherList = objList.Where(c => listBoxPartNameOfPageOrder.Items.Contains(c.PartName) == false).ToList();
             if (listOtherList != null && listOtherList.Count > 0)
             {
                 listOrderedList.Add(listOtherList);
@@ -109,37 +108,36 @@ namespace PurchaseOrderCreater
             int count = listOrderedList.Count;
             int num = 0;
 
-            foreach (var l in listOrderedList)
+            foreach (var partnameList in listOrderedList)
             {
                 num++;
-                int count1 = listOrderCand.Count;
-                List<OutputObj> list2 = null;
-                switch (count1)
+                List<OutputObj> sortedList = null;
+                switch (listOrderCand.Count)
                 {
                     case 1:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                        .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 2:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                        .ThenBy(mapClass2Obj[listOrderCand[1]])
                        .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 3:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                        .ThenBy(mapClass2Obj[listOrderCand[1]])
                        .ThenBy(mapClass2Obj[listOrderCand[2]])
                        .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 4:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                        .ThenBy(mapClass2Obj[listOrderCand[1]])
                        .ThenBy(mapClass2Obj[listOrderCand[2]])
                        .ThenBy(mapClass2Obj[listOrderCand[3]])
                        .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 5:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                        .ThenBy(mapClass2Obj[listOrderCand[1]])
                        .ThenBy(mapClass2Obj[listOrderCand[2]])
                        .ThenBy(mapClass2Obj[listOrderCand[3]])
@@ -147,7 +145,7 @@ namespace PurchaseOrderCreater
                        .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 6:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                        .ThenBy(mapClass2Obj[listOrderCand[1]])
                        .ThenBy(mapClass2Obj[listOrderCand[2]])
                        .ThenBy(mapClass2Obj[listOrderCand[3]])
@@ -156,7 +154,7 @@ namespace PurchaseOrderCreater
                        .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 7:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                        .ThenBy(mapClass2Obj[listOrderCand[1]])
                        .ThenBy(mapClass2Obj[listOrderCand[2]])
                        .ThenBy(mapClass2Obj[listOrderCand[3]])
@@ -166,7 +164,7 @@ namespace PurchaseOrderCreater
                        .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 8:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                       .ThenBy(mapClass2Obj[listOrderCand[1]])
                       .ThenBy(mapClass2Obj[listOrderCand[2]])
                       .ThenBy(mapClass2Obj[listOrderCand[3]])
@@ -177,7 +175,7 @@ namespace PurchaseOrderCreater
                       .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 9:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                       .ThenBy(mapClass2Obj[listOrderCand[1]])
                       .ThenBy(mapClass2Obj[listOrderCand[2]])
                       .ThenBy(mapClass2Obj[listOrderCand[3]])
@@ -189,7 +187,7 @@ namespace PurchaseOrderCreater
                       .ThenBy(c => c.PartName, new CustomComparer()).ToList();
                         break;
                     case 10:
-                        list2 = l.OrderBy(mapClass2Obj[listOrderCand[0]])
+                        sortedList = partnameList.OrderBy(mapClass2Obj[listOrderCand[0]])
                       .ThenBy(mapClass2Obj[listOrderCand[1]])
                       .ThenBy(mapClass2Obj[listOrderCand[2]])
                       .ThenBy(mapClass2Obj[listOrderCand[3]])
@@ -218,22 +216,22 @@ namespace PurchaseOrderCreater
                 bool newpage = true;
 
                 //最大行数は15行
-                A = (totalpage - 1) * ROW_IN_ONEPAGE; //B=0 A=10,20
+                RowNo = (totalpage - 1) * ROW_IN_ONEPAGE; //y=0 RowNo=10,20
                 int pagecontinuecount = 0;
 
                 List<OutputObj> grouptarget = new List<OutputObj>();
 
                 int mergeidx = 0;
-                foreach (var item in list2)
+                foreach (var item in sortedList)
                 {
                     mergeidx++;
                     if (item.SamePageFlag == false)
                     {
                         #region まとめて
                         //まとめて出力できるか
-                        var test1 = listCsvPageParts.Where(c => c.Merge == true).ToList();
+                        var mergeSettings = listCsvPageParts.Where(c => c.Merge == true).ToList();
 
-                        foreach (var sameSetting in test1)
+                        foreach (var sameSetting in mergeSettings)
                         {
                             if (sameSetting != null)
                             {
@@ -241,7 +239,7 @@ namespace PurchaseOrderCreater
                                 CsvPageMateralType sameMatela = listCsvPageMateralType.ElementAt(index);
                                 if (sameSetting != null && sameMatela != null)
                                 {
-                                    var insert = list2.Where(c => c.PartName == sameSetting.PartsName && c.materalType == "PL" && c.Group == item.Group && c.SamePageFlag == false).ToList();
+                                    var insert = sortedList.Where(c => c.PartName == sameSetting.PartsName && c.materalType == "PL" && c.Group == item.Group && c.SamePageFlag == false).ToList();
                                     foreach (var i in insert)
                                     {
                                         i.SamePageFlag = true;
@@ -270,7 +268,7 @@ namespace PurchaseOrderCreater
                                 }
                             }
                             grouptarget.Clear();
-                            B = 15; // 同ページの後の行は次のページから
+                            y = 15; // 同ページの後の行は次のページから
                         }
                         if (item.SamePageFlag == false)
                         {
@@ -314,17 +312,17 @@ namespace PurchaseOrderCreater
                                     no++;   //行番号（総行数）
                                     pageno++;
                                     AddNewPage();
-                                    A = (totalpage - 1) * ROW_IN_ONEPAGE;   //Excelの○行目-20いくつ？
-                                    B = 0;  //1ページの行数
+                                    RowNo = (totalpage - 1) * ROW_IN_ONEPAGE;   //Excelの○行目-20いくつ？
+                                    y = 0;  //1ページの行数
                                     pagecontinuecount = 0;
                                 }
-                                else if (B >= 15)
+                                else if (y >= 15)
                                 {
                                     no++;
                                     pageno++;
                                     AddNewPage();
-                                    A = (totalpage - 1) * ROW_IN_ONEPAGE;
-                                    B = 0;
+                                    RowNo = (totalpage - 1) * ROW_IN_ONEPAGE;
+                                    y = 0;
                                     pagecontinuecount = 0;
                                 }
                             }
@@ -342,8 +340,8 @@ namespace PurchaseOrderCreater
                                         no++;
                                         pageno++;
                                         AddNewPage();
-                                        A = (totalpage - 1) * ROW_IN_ONEPAGE;
-                                        B = 0;
+                                        RowNo = (totalpage - 1) * ROW_IN_ONEPAGE;
+                                        y = 0;
                                         pagecontinuecount = 1;
                                     }
                                 }
@@ -351,7 +349,7 @@ namespace PurchaseOrderCreater
                                 if (img != null)
                                     AddImage2Page(no, img, grid);
                             }
-                            if (B == 0)
+                            if (y == 0)
                             {
                                 UpdateHeader(totalpage, item, pageno);
                                 takekata = item.takekata;
@@ -366,43 +364,43 @@ namespace PurchaseOrderCreater
                                 sizeRef = item.sizeRef;
                                 newpage = false;
                             }
-                            grid[A + CONST_ROW_OFFSET, 0] = item.dataName;
-                            grid[A + CONST_ROW_OFFSET, 1] = item.materal.Replace(".", "");
-                            grid[A + CONST_ROW_OFFSET, 2] = item.materalType + "-" + item.size;
+                            grid[RowNo + CONST_ROW_OFFSET, 0] = item.dataName;
+                            grid[RowNo + CONST_ROW_OFFSET, 1] = item.materal.Replace(".", "");
+                            grid[RowNo + CONST_ROW_OFFSET, 2] = item.materalType + "-" + item.size;
                             try
                             {
                                 int itemlength = (int)System.Convert.ToDouble(item.Length);
                                 if (itemlength == 0)
                                 {
-                                    grid[A + CONST_ROW_OFFSET, 4] = "";
+                                    grid[RowNo + CONST_ROW_OFFSET, 4] = "";
                                 }
                                 else
                                 {
-                                    grid[A + CONST_ROW_OFFSET, 4] = itemlength;
+                                    grid[RowNo + CONST_ROW_OFFSET, 4] = itemlength;
                                 }
                             }
                             catch
                             {
-                                grid[A + CONST_ROW_OFFSET, 4] = "";
+                                grid[RowNo + CONST_ROW_OFFSET, 4] = "";
                             }
-                            grid[A + CONST_ROW_OFFSET, 5] = item.Joint;
-                            grid[A + CONST_ROW_OFFSET, 6] = item.count;
-                            grid[A + CONST_ROW_OFFSET, 7] = item.PartName;
+                            grid[RowNo + CONST_ROW_OFFSET, 5] = item.Joint;
+                            grid[RowNo + CONST_ROW_OFFSET, 6] = item.count;
+                            grid[RowNo + CONST_ROW_OFFSET, 7] = item.PartName;
                             try
                             {
-                                double ddd = Convert.ToDouble(item.UnitWeight);
-                                grid[A + CONST_ROW_OFFSET, 8] = ddd.ToString("F2");
+                                double unitW = Convert.ToDouble(item.UnitWeight);
+                                grid[RowNo + CONST_ROW_OFFSET, 8] = unitW.ToString("F2");
                             }
                             catch
                             {
-                                grid[A + CONST_ROW_OFFSET, 8] = "";
+                                grid[RowNo + CONST_ROW_OFFSET, 8] = "";
                             }
-                            grid[A + CONST_ROW_OFFSET, 10] = item.remark;
-                            if (!mapRow2Base.ContainsKey(A + CONST_ROW_OFFSET) && item.baseObj != null)
+                            grid[RowNo + CONST_ROW_OFFSET, 10] = item.remark;
+                            if (!mapRow2Base.ContainsKey(RowNo + CONST_ROW_OFFSET) && item.baseObj != null)
                             {
                                 var baselist = new List<CsvBaseObj>();
                                 baselist.AddRange(item.baseObj);
-                                mapRow2Base.Add(A + CONST_ROW_OFFSET, baselist);
+                                mapRow2Base.Add(RowNo + CONST_ROW_OFFSET, baselist);
                                 foreach (var baseobj in baselist)
                                 {
                                     var mobj = listMasterObj.Where(row => row.PageNo == null && row.No == baseobj.No).FirstOrDefault();
@@ -412,8 +410,8 @@ namespace PurchaseOrderCreater
                                     }
                                 }
                             }
-                            B++;
-                            A++;
+                            y++;
+                            RowNo++;
                             Console.WriteLine("--------------------");
                             #endregion
                         }
@@ -426,8 +424,8 @@ namespace PurchaseOrderCreater
                     no++;
                     pageno++;
                     AddNewPage();
-                    A = (totalpage - 1) * ROW_IN_ONEPAGE;
-                    B = 0;
+                    RowNo = (totalpage - 1) * ROW_IN_ONEPAGE;
+                    y = 0;
                     pagecontinuecount = 0;
                 }
             }

@@ -552,7 +552,7 @@ namespace PurchaseOrderCreater
             var worksheet = reoGridControl1.CurrentWorksheet;
             int startIndex = Page*ROW_IN_ONEPAGE - ROW_IN_ONEPAGE;
             List<RowObj> listObj = new List<RowObj>();
-            for (int i = 11; i <= 30; i++)
+            for (int i = CONST_ROW_OFFSET; i <= 30; i++)
             {
                 if (worksheet[startIndex + i, 0] == null)
                 {
@@ -651,7 +651,7 @@ namespace PurchaseOrderCreater
                 listObj.Add(obj);
             }
             var sortedList = listObj.OrderBy(x => x.dataName, new CustomComparer()).ToList();
-            int nIndex = 11;
+            int nIndex = CONST_ROW_OFFSET;
             foreach (var newObj in sortedList)
             {
                 worksheet[startIndex + nIndex, 0] = newObj.dataName;

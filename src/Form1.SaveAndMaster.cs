@@ -44,8 +44,6 @@ namespace PurchaseOrderCreater
         private void SaveResultFile_SiglePage()
         {
             FileInfo templatePath = new FileInfo("./template/template.xlsx");
-            var excelPackage = new ExcelPackage(templatePath);
-            ExcelWorksheet tempWorksheet = excelPackage.Workbook.Worksheets.First();
 
 
             FileInfo newFile = new FileInfo("temp.xlsx");
@@ -62,14 +60,13 @@ namespace PurchaseOrderCreater
             {
                 PageNoFrom = int.TryParse(textBoxPageNo.Text, out int start) ? start : 1;
             }
-            List<PageObj> listPageObj = new List<PageObj>();
             for (int iPage = 1; iPage <= totalpage; iPage++)
             {
                 using (ExcelPackage xlPackage = new ExcelPackage(newFile, templatePath))
                 {
                     ExcelWorksheet worksheet1 = xlPackage.Workbook.Worksheets.First();
 
-                    var mMuliRows = CopyPageObj(iPage, worksheet1, true);
+                    var baseRows = CopyPageObj(iPage, worksheet1, true);
 
                     string strNo = "";
                     if(worksheet1.Cells["H12"] != null && worksheet1.Cells["H12"].Value != null)
@@ -77,9 +74,9 @@ namespace PurchaseOrderCreater
                         strNo = worksheet1.Cells["H12"].Value.ToString();
                     }
 
-                    if (mMuliRows != null && mMuliRows.Count > 0)
+                    if (baseRows != null && baseRows.Count > 0)
                     {
-                        ImportBaseData(mMuliRows, xlPackage);
+                        ImportBaseData(baseRows, xlPackage);
                     }
 
                     
@@ -89,7 +86,6 @@ namespace PurchaseOrderCreater
                     xlPackage.SaveAs(fullPath);
                 }
             }
-            excelPackage.Dispose();
         }
 
         /// <summary>
@@ -108,7 +104,6 @@ namespace PurchaseOrderCreater
             using (ExcelPackage xlPackage = new ExcelPackage(newFile, templatePath))
             {
                 ExcelWorksheet targetWorksheet = xlPackage.Workbook.Worksheets.First();
-                var mMuliRows = new List<PageObj>();
                 for (int iPage = 1; iPage <= totalpage; iPage++)
                 {
                     //最初以外はテンプレートをコピー
@@ -129,7 +124,7 @@ namespace PurchaseOrderCreater
                     
                     //データをコピー
                     CopyPageObj(iPage, targetWorksheet);
-                    targetWorksheet.Row(iPage * 41).PageBreak = true;
+                    targetWorksheet.Row(iPage * ROW_IN_ONEPAGE).PageBreak = true;
 
                 }
 
@@ -144,14 +139,6 @@ namespace PurchaseOrderCreater
 
         private void ImportBaseData(List<CsvBaseObj> baseData, ExcelPackage excelPackage)
         {
-            ExcelTextFormat format = new ExcelTextFormat();
-            format.Delimiter = ',';
-
-            format.Culture = new CultureInfo(Thread.CurrentThread.CurrentCulture.ToString());
-                format.Culture.DateTimeFormat.ShortDatePattern = "dd-mm-yyyy";
-            format.Encoding = Encoding.GetEncoding("shift-jis");
-
-            FileInfo csvFIle = new FileInfo(sCadFileName);
             string name = Path.GetFileNameWithoutExtension(sCadFileName);
             name += " 元データ";
             excelPackage.Workbook.Worksheets.Add(name).Cells["A1"].LoadFromCollection(baseData, true);
@@ -161,14 +148,6 @@ namespace PurchaseOrderCreater
         {
             if (listBaseObj.Count > 0)
             {
-                ExcelTextFormat format = new ExcelTextFormat();
-                format.Delimiter = ',';
-
-                format.Culture = new CultureInfo(Thread.CurrentThread.CurrentCulture.ToString());
-                format.Culture.DateTimeFormat.ShortDatePattern = "dd-mm-yyyy";
-                format.Encoding = Encoding.GetEncoding("shift-jis");
-
-                FileInfo csvFIle = new FileInfo(sCadFileName);
                 string name = Path.GetFileNameWithoutExtension(sCadFileName);
                 name += " 元データ";
                 excelPackage.Workbook.Worksheets.Add(name).Cells["A1"].LoadFromCollection(listBaseObj, true);
@@ -257,7 +236,6 @@ namespace PurchaseOrderCreater
             //仕上げ
             if (grid[iFisstRow + 5, 4] != null)
             {
-                var str = grid[iFisstRow + 5, 4].ToString();
                 outputSheet.Cells[TempRowpage + 5 + 1, 5].Value = grid[iFisstRow + 5, 4].ToString();
             }
             //形状
@@ -290,7 +268,7 @@ namespace PurchaseOrderCreater
                 //そのままコピー
                 outputSheet.Cells[TempRowpage + 8 + 1, 8].Value = grid[iFisstRow + 8, 7].ToString();
             }
-            for (int iRow = 11; iRow <= 30; iRow++)
+            for (int iRow = CONST_ROW_OFFSET; iRow <= 30; iRow++)
             {
                 int PageTopRow = (Page - 1) * ROW_IN_ONEPAGE;
                 if(mapRow2Base.ContainsKey(PageTopRow + iRow) )
@@ -435,7 +413,7 @@ namespace PurchaseOrderCreater
             var grid = this.reoGridControl1.CurrentWorksheet;
             int iFisstRow = (Page - 1) * ROW_IN_ONEPAGE;
 
-            for (int iRow = 11; iRow <= 30; iRow++)
+            for (int iRow = CONST_ROW_OFFSET; iRow <= 30; iRow++)
             {
                 if (grid[iFisstRow + iRow, 0] == null)
                 {
@@ -471,13 +449,10 @@ namespace PurchaseOrderCreater
                 {
                     obj.Koku = grid[iFisstRow + 4, 4].ToString();
                 }
-                //参照番号
-                var refNo = grid[iFisstRow + 4, 8];
 
                 //仕上げ
                 if (grid[iFisstRow + 5, 4] != null)
                 {
-                    var str = grid[iFisstRow + 5, 4].ToString();
                     obj.Tataketa= grid[iFisstRow + 5, 4].ToString();
                 }
                 //形状
@@ -633,7 +608,6 @@ namespace PurchaseOrderCreater
         {
             var grid = this.reoGridControl1.CurrentWorksheet;
 
-            int orgRowCount = grid.RowCount;
 
             grid.InsertRows(grid.RowCount, ROW_IN_ONEPAGE);
             for (int iRow = 0; iRow < ROW_IN_ONEPAGE; iRow++)
@@ -644,7 +618,7 @@ namespace PurchaseOrderCreater
             string strRange = "A" + (totalpage * ROW_IN_ONEPAGE + 1).ToString() + ":L" + ((totalpage + 1) * ROW_IN_ONEPAGE).ToString();
             grid.SetPartialGrid(strRange, this.contentOfTemplae);
 
-            grid.SetRangeDataFormat(totalpage * ROW_IN_ONEPAGE + 11, 8, totalpage * ROW_IN_ONEPAGE + 25, 9, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, new unvell.ReoGrid.DataFormat.NumberDataFormatter.NumberFormatArgs()
+            grid.SetRangeDataFormat(totalpage * ROW_IN_ONEPAGE + CONST_ROW_OFFSET, 8, totalpage * ROW_IN_ONEPAGE + 25, 9, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, new unvell.ReoGrid.DataFormat.NumberDataFormatter.NumberFormatArgs()
             {
                 UseSeparator = false,
                 DecimalPlaces = 1,
@@ -723,7 +697,6 @@ namespace PurchaseOrderCreater
 
         public void AddObjToMaster(CsvEntity objInput, bool masterFlag = true)
         {
-            var csvobj = objInput;
 
             MasterObj objMaster = new MasterObj();
 
@@ -731,48 +704,48 @@ namespace PurchaseOrderCreater
             objMaster.guid = System.Guid.NewGuid();
             objInput.guidOfMaster = objMaster.guid;
 
-            objMaster.Kai = csvobj.Kai;
+            objMaster.Kai = objInput.Kai;
 
-            objMaster.Koku = csvobj.Koku;
+            objMaster.Koku = objInput.Koku;
 
-            objMaster.PSymble = csvobj.PSymble;
-            objMaster.No = csvobj.No;
+            objMaster.PSymble = objInput.PSymble;
+            objMaster.No = objInput.No;
 
 
-            objMaster.dataName = csvobj.dataName;
-            objMaster.materal = csvobj.GetMateralWithoutDot();
-            objMaster.materalType = csvobj.materalType;
-            objMaster.sizeInfo = csvobj.sizeInfo;
-            objMaster.Joint = csvobj.Joint;
+            objMaster.dataName = objInput.dataName;
+            objMaster.materal = objInput.GetMateralWithoutDot();
+            objMaster.materalType = objInput.materalType;
+            objMaster.sizeInfo = objInput.sizeInfo;
+            objMaster.Joint = objInput.Joint;
             try
             {
-                objMaster.Length = Convert.ToDouble(csvobj.Length);
+                objMaster.Length = Convert.ToDouble(objInput.Length);
             }
             catch
             {
                 objMaster.Length = 0;
             }
-            objMaster.count = csvobj.count;
+            objMaster.count = objInput.count;
 
-            objMaster.Tanyimesetsu = csvobj.Tanyimesetsu;
-            objMaster.WeightUnit = csvobj.UnitWeight;
-            objMaster.Weight = csvobj.Weight;
-            objMaster.PartName = csvobj.PartName;
-            objMaster.Bun = csvobj.Bun;
-            objMaster.JIa = csvobj.JIa;
-            objMaster.Qie = csvobj.Qie;
-            objMaster.BuzaiName = csvobj.BuzaiName;
-            objMaster.Category = csvobj.Category;
-            objMaster.Group = csvobj.Group;
-            objMaster.PaintName = csvobj.PaintName;
-            objMaster.shipTo = csvobj.shipTo;
-            objMaster.Tataketa = csvobj.Tataketa;
-            objMaster.JIe = csvobj.JIe;
+            objMaster.Tanyimesetsu = objInput.Tanyimesetsu;
+            objMaster.WeightUnit = objInput.UnitWeight;
+            objMaster.Weight = objInput.Weight;
+            objMaster.PartName = objInput.PartName;
+            objMaster.Bun = objInput.Bun;
+            objMaster.JIa = objInput.JIa;
+            objMaster.Qie = objInput.Qie;
+            objMaster.BuzaiName = objInput.BuzaiName;
+            objMaster.Category = objInput.Category;
+            objMaster.Group = objInput.Group;
+            objMaster.PaintName = objInput.PaintName;
+            objMaster.shipTo = objInput.shipTo;
+            objMaster.Tataketa = objInput.Tataketa;
+            objMaster.JIe = objInput.JIe;
             
-            objMaster.Remarks = csvobj.Remarks;
+            objMaster.Remarks = objInput.Remarks;
 
-            objMaster.KeyPlan = csvobj.KeyPlan;
-            objMaster.sizeRef = csvobj.sizeRef;
+            objMaster.KeyPlan = objInput.KeyPlan;
+            objMaster.sizeRef = objInput.sizeRef;
 
             if(masterFlag)
             {

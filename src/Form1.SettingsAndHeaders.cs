@@ -27,7 +27,6 @@ namespace PurchaseOrderCreater
     {
         public void SaveMasterCsvFile()
         {
-            var checkTemp = listMasterObj.Where(x => string.IsNullOrWhiteSpace(x.PageNo)).ToList();
             if (string.IsNullOrWhiteSpace(sCadFileName))
             {
                 listMasterObj.Clear();
@@ -280,7 +279,7 @@ namespace PurchaseOrderCreater
 
         public void CreateFolder()
         {
-            string dir1, dir2, dir3;
+            string dir1, dir2;
             dir1 = Environment.CurrentDirectory;
             dir2 = Path.Combine(dir1, "Output");
             if (!Directory.Exists(dir2))
@@ -307,77 +306,77 @@ namespace PurchaseOrderCreater
             int templatePage = page * ROW_IN_ONEPAGE - ROW_IN_ONEPAGE;
 
             sheet[templatePage + 2, 9] = item.PageNoPrefix;
-            sheet[templatePage + 2, 10] = (object)outputPageNo;
-            sheet[templatePage + 3, 8] = (object)item.sizeRef;
-            sheet[templatePage + 3, 2] = (object)item.shortName;
-            sheet[templatePage + 3, 3] = (object)item.JobName;
-            sheet[templatePage + 4, 0] = (object)item.JobNo;
+            sheet[templatePage + 2, 10] = outputPageNo;
+            sheet[templatePage + 3, 8] = item.sizeRef;
+            sheet[templatePage + 3, 2] = item.shortName;
+            sheet[templatePage + 3, 3] = item.JobName;
+            sheet[templatePage + 4, 0] = item.JobNo;
 
             if (string.IsNullOrEmpty(item.sMgrNo))
             {
-                sheet[templatePage + 4, 8] = (object)comboBoxMgrNo.Text;
+                sheet[templatePage + 4, 8] = comboBoxMgrNo.Text;
             }
             else
             {
-                sheet[templatePage + 4, 8] = (object)item.sMgrNo;
+                sheet[templatePage + 4, 8] = item.sMgrNo;
             }
             if (string.IsNullOrEmpty(item.Koku))
             {
-                sheet[templatePage + 4, 4] = (object)comboBoxKoku.Text;
+                sheet[templatePage + 4, 4] = comboBoxKoku.Text;
             }
             else
             {
                 sheet[templatePage + 4, 4] = item.Koku;
             }
-            sheet[templatePage + 6, 0] = (object)item.releaseDate;
+            sheet[templatePage + 6, 0] = item.releaseDate;
 
             if (string.IsNullOrEmpty(item.takekata))
             {
-                sheet[templatePage + 5, 4] = (object)comboBoxTatekata.Text;
+                sheet[templatePage + 5, 4] = comboBoxTatekata.Text;
             }
             else
             {
-                sheet[templatePage + 5, 4] = (object)item.takekata;
+                sheet[templatePage + 5, 4] = item.takekata;
             }
 
             if (string.IsNullOrEmpty(item.shipto))
             {
-                sheet[templatePage + 6, 4] = (object)comboBoxShipto.Text;
+                sheet[templatePage + 6, 4] = comboBoxShipto.Text;
             }
             else
             {
-                sheet[templatePage + 6, 4] = (object)item.shipto;
+                sheet[templatePage + 6, 4] = item.shipto;
 
             }
 
-            sheet[templatePage + 6, 10] = (object)item.Tantao;
+            sheet[templatePage + 6, 10] = item.Tantao;
             if (string.IsNullOrEmpty(item.paintName))
             {
-                sheet[templatePage + 7, 4] = (object)comboBoxPaintName.Text;
+                sheet[templatePage + 7, 4] = comboBoxPaintName.Text;
             }
             else
             {
-                sheet[templatePage + 7, 4] = (object)item.paintName;
+                sheet[templatePage + 7, 4] = item.paintName;
             }
             if (string.IsNullOrEmpty(item.Group))
             {
-                sheet[templatePage + 8, 0] = (object)textBoxGroup.Text;
+                sheet[templatePage + 8, 0] = textBoxGroup.Text;
             }
             else
             {
-                sheet[templatePage + 8, 0] = (object)item.Group;
+                sheet[templatePage + 8, 0] = item.Group;
             }
 
             if(string.IsNullOrEmpty(item.Category))
             {
-                sheet[templatePage + 8, 4] = (object)comboBoxCate.Text;
+                sheet[templatePage + 8, 4] = comboBoxCate.Text;
             }
             else
             {
-                sheet[templatePage + 8, 4] = (object)item.Category;
+                sheet[templatePage + 8, 4] = item.Category;
             }
 
-            sheet[templatePage + 8, 7] = (object)comboBoxJobDetail.Text;
+            sheet[templatePage + 8, 7] = comboBoxJobDetail.Text;
 
         }
 
@@ -386,7 +385,7 @@ namespace PurchaseOrderCreater
 
             var sheet = this.reoGridControl1.CurrentWorksheet;
             int templatePage = page * ROW_IN_ONEPAGE - ROW_IN_ONEPAGE;
-            sheet[templatePage + 2, 10] = (object)outputPageNo;
+            sheet[templatePage + 2, 10] = outputPageNo;
 
         }
 
@@ -396,20 +395,20 @@ namespace PurchaseOrderCreater
             var sheet = this.reoGridControl1.CurrentWorksheet;
             int templatePage = page * ROW_IN_ONEPAGE - ROW_IN_ONEPAGE;
 
-            sheet[templatePage + 2, 9] = (object)comboBoxPagePrefix.Text;
-            sheet[templatePage + 2, 10] = (object)outputPageNo;
-            sheet[templatePage + 3, 2] = (object)comboBoxShortName.Text;
-            sheet[templatePage + 3, 3] = (object)comboBoxJobName.Text;
-            sheet[templatePage + 4, 0] = (object)comboBoxJobNo.Text;
-            sheet[templatePage + 4, 8] = (object)comboBoxMgrNo.Text;
-            sheet[templatePage + 4, 4] = (object)comboBoxKoku.Text;
-            sheet[templatePage + 5, 4] = (object)comboBoxTatekata.Text;
-            sheet[templatePage + 6, 4] = (object)comboBoxShipto.Text;
-            sheet[templatePage + 6, 10] = (object)textBoxTanto.Text;
-            sheet[templatePage + 7, 4] = (object)comboBoxPaintName.Text;
-            sheet[templatePage + 8, 0] = (object)textBoxGroup.Text;
-            sheet[templatePage + 8, 4] = (object)comboBoxCate.Text;
-            sheet[templatePage + 8, 7] = (object)comboBoxJobDetail.Text;
+            sheet[templatePage + 2, 9] = comboBoxPagePrefix.Text;
+            sheet[templatePage + 2, 10] = outputPageNo;
+            sheet[templatePage + 3, 2] = comboBoxShortName.Text;
+            sheet[templatePage + 3, 3] = comboBoxJobName.Text;
+            sheet[templatePage + 4, 0] = comboBoxJobNo.Text;
+            sheet[templatePage + 4, 8] = comboBoxMgrNo.Text;
+            sheet[templatePage + 4, 4] = comboBoxKoku.Text;
+            sheet[templatePage + 5, 4] = comboBoxTatekata.Text;
+            sheet[templatePage + 6, 4] = comboBoxShipto.Text;
+            sheet[templatePage + 6, 10] = textBoxTanto.Text;
+            sheet[templatePage + 7, 4] = comboBoxPaintName.Text;
+            sheet[templatePage + 8, 0] = textBoxGroup.Text;
+            sheet[templatePage + 8, 4] = comboBoxCate.Text;
+            sheet[templatePage + 8, 7] = comboBoxJobDetail.Text;
 
         }
 
@@ -421,7 +420,6 @@ namespace PurchaseOrderCreater
         private void UpdateAllPageHeader()
         {
             int pageNo = 1;
-            var sheet = this.reoGridControl1.CurrentWorksheet;
             if (this.textBoxPageNo.Text != "")
             {
                 pageNo = int.TryParse(this.textBoxPageNo.Text, out int start) ? start : 1;
@@ -437,7 +435,6 @@ namespace PurchaseOrderCreater
         private void UpdateAllPageNo()
         {
             int pageNo = 1;
-            var sheet = this.reoGridControl1.CurrentWorksheet;
             if (this.textBoxPageNo.Text != "")
             {
                 pageNo = int.TryParse(this.textBoxPageNo.Text, out int start) ? start : 1;
@@ -477,7 +474,7 @@ namespace PurchaseOrderCreater
                     {
                         continue;
                     }
-                    headerRow += dtv.Columns[i].HeaderText.ToString() + ",";
+                    headerRow += dtv.Columns[i].HeaderText + ",";
                 }
                 outputCsv[0] += headerRow;//列名を併記する
                 for (int i = 1; i < (dtv.Rows.Count); i++)
@@ -490,7 +487,7 @@ namespace PurchaseOrderCreater
                         }
                         if (dtv.Columns[j] is DataGridViewComboBoxColumn)
                         {
-                            var cmbBox = Convert.ToString(((DataGridViewComboBoxCell)dtv.Rows[i - 1].Cells[j]).FormattedValue.ToString());
+                            var cmbBox = ((DataGridViewComboBoxCell)dtv.Rows[i - 1].Cells[j]).FormattedValue.ToString();
                             outputCsv[i] += cmbBox + ",";
                         }
                         else

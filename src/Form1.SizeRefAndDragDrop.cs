@@ -11,16 +11,16 @@ namespace PurchaseOrderCreater
     {
         private void buttonSizeRefence_Click(object sender, EventArgs e)
         {
-            OpenFileDialog opofile = new OpenFileDialog();
-            opofile.Title = "サイズ参照ファイルを選択してください";
-            opofile.Filter = "Csv Files  (*.csv)|*.csv|すべてのファイル(*.*)|*.*";
-            if (opofile.ShowDialog() == DialogResult.OK)
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Title = "サイズ参照ファイルを選択してください";
+            openFileDialog.Filter = "Csv Files  (*.csv)|*.csv|すべてのファイル(*.*)|*.*";
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 mapSymble2Size.Clear();
                 // ファイルフルファイル名(フルパス)
-                textBoxSizeRef.Text = opofile.FileName;
+                textBoxSizeRef.Text = openFileDialog.FileName;
 
-                ReadSizeRefenceFile(opofile.FileName);
+                ReadSizeRefenceFile(openFileDialog.FileName);
             }
         }
 
@@ -155,7 +155,7 @@ namespace PurchaseOrderCreater
             this.listBoxPartNameOfPageOrder.Items.Add(textBoxPartNamePageOrder.Text);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonDeletePageOrder_Click(object sender, EventArgs e)
         {
 
             var selIndex = listBoxPartNameOfPageOrder.SelectedIndex;

@@ -51,7 +51,7 @@ namespace PurchaseOrderCreater
 
         public int GetHashCode(OutputObj obj)
         {
-            return obj.dataName.GetHashCode(); ;
+            return obj.dataName.GetHashCode();
         }
     }
 

@@ -263,7 +263,7 @@ namespace PurchaseOrderCreater
             sheet.SetColumnsWidth(9, 1, 110);
             sheet.SetColumnsWidth(10, 1, 110);
             sheet.ColumnCount = 12;
-            sheet.RowCount = 41;
+            sheet.RowCount = ROW_IN_ONEPAGE;
             this.reoGridControl1.SetSettings(
                             unvell.ReoGrid.WorkbookSettings.DelayEvaluateVisibleCellsOnly, false);
             sheet.CellMouseDown += sheet_CellMouseDown;
@@ -306,7 +306,7 @@ namespace PurchaseOrderCreater
                     int mod = (cell.Row % ROW_IN_ONEPAGE);
                     if (cell.Column == 0)
                     {
-                        if (mod >= 11 && mod <= 25)
+                        if (mod >= CONST_ROW_OFFSET && mod <= 25)
                         {
                             var list = new AutoCompeleteDropList(this.listCsvParts, true);
                             cell.Body = list;
@@ -315,27 +315,26 @@ namespace PurchaseOrderCreater
                     }
                     else if (cell.Column == 1)
                     {
-                        if (mod >= 11 && mod <= 25)
+                        if (mod >= CONST_ROW_OFFSET && mod <= 25)
                         {
-                            var list = new AutoCompeleteDropList2(this.listCsvMateral.Select(x => x.materal).ToList());
+                            var list = new AutoCompeleteDropListMateral(this.listCsvMateral.Select(x => x.materal).ToList());
                             cell.Body = list;
                         }
                     }
                     else if (cell.Column == 2 || cell.Column == 3)
                     {
-                        if (mod >= 11 && mod <= 25)
+                        if (mod >= CONST_ROW_OFFSET && mod <= 25)
                         {
-                            var list = this.listCsvSteel.Select(x => x.size).ToList();
-                            var list2 = new AutoCompeleteDropListSize(this.listCsvSteel);
-                            sheet.Cells[cell.Row, 2].Body = list2;
-                            list2.SelectedItemChanged += Dropdown_SelectedItemChanged;
+                            var list = new AutoCompeleteDropListSize(this.listCsvSteel);
+                            sheet.Cells[cell.Row, 2].Body = list;
+                            list.SelectedItemChanged += Dropdown_SelectedItemChanged;
                             sSelectedCell.Col = 2;
                             sSelectedCell.Row = cell.Row;
                         }
                     }
                     else if (cell.Column == 7)
                     {
-                        if (mod >= 11 && mod <= 25)
+                        if (mod >= CONST_ROW_OFFSET && mod <= 25)
                         {
                             var list = new AutoCompeleteDropList(this.listCsvParts, false);
                             cell.Body = list;
